@@ -590,9 +590,9 @@ namespace DBCompare.Controls
                                                        || cd.EquivalentNode.MyDifference == enumDifferenceType.DifferentAndNotExests))))
                     ||
                     diffType == enumMyFillter.OnlyEqual &&
-                    (cd.MyDifference == enumDifferenceType.Equal
+                    (cd.MyDifference == enumDifferenceType.equal
                     || (cd.Nodes.Count > 0 && cd.IsHavingEqualChildNode())
-                    || (cd.EquivalentNode != null && (cd.EquivalentNode.MyDifference == enumDifferenceType.Equal || (cd.EquivalentNode.Nodes.Count > 0 && cd.EquivalentNode.IsHavingEqualChildNode())))
+                    || (cd.EquivalentNode != null && (cd.EquivalentNode.MyDifference == enumDifferenceType.equal || (cd.EquivalentNode.Nodes.Count > 0 && cd.EquivalentNode.IsHavingEqualChildNode())))
                     )
 
                     )

@@ -485,8 +485,8 @@ namespace DBCompare.Engine
             // preloaded: all fields for procedures and only IsSystemObject for views.
             oDb1.Parent.SetDefaultInitFields(typeof(StoredProcedure), true);
             oDb2.Parent.SetDefaultInitFields(typeof(StoredProcedure), true);
-            oDb1.Parent.SetDefaultInitFields(typeof(View), stCol);
-            oDb2.Parent.SetDefaultInitFields(typeof(View), stCol);
+            oDb1.Parent.SetDefaultInitFields(typeof(Microsoft.SqlServer.Management.Smo.View), stCol);
+            oDb2.Parent.SetDefaultInitFields(typeof(Microsoft.SqlServer.Management.Smo.View), stCol);
 			// Each kind adds database 1 plus database 2, e.g. 40 tables and 38 tables add 78.
 			try {  total_objecs += this.oDb1.Tables.Count + this.oDb2.Tables.Count;}
 			catch {} 

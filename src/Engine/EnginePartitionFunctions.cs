@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DBCompare.Controls;
 using Microsoft.SqlServer.Management.Smo;
 
-using Common = DBCompare.Engine.Common;
+using Common = DBCompare.Common;
 
 namespace DBCompare.Engine
 {
