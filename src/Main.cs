@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
+using DBCompare.Comparer;
 using DBCompare.Controls;
 using DBCompare.Engine;
 using WeifenLuo.WinFormsUI.Docking;
@@ -9,13 +10,17 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace DBCompare
 {
     /// <summary>
-    /// The main window: a dock panel holding the paired tree as its document.
+    /// The main window: a dock panel holding the paired tree as its document, and beside it the
+    /// properties and the SQL of the selected row's two sides.
     /// </summary>
     public class Main : Form
     {
         public DlgTreeViewCommparer1 dlgTreeViewCommparer1;
         private DockPanel dockPanel;
         private MenuStrip menuStrip;
+        private DockContent dlgProperties, dlgSql;
+        private mPropertyGrid propertyGrid;
+        private TextBox txtSqlLeft, txtSqlRight;
 
         public Main()
         {
@@ -37,12 +42,62 @@ namespace DBCompare
             this.MainMenuStrip = menuStrip;
 
             dlgTreeViewCommparer1 = new DlgTreeViewCommparer1();
+            dlgTreeViewCommparer1.treeviewCommparer.onMyObjectSelect += new delegateonMyObjectSelect(ObjectSelected);
             dlgTreeViewCommparer1.Show(dockPanel, DockState.Document);
+
+            propertyGrid = new mPropertyGrid();
+            propertyGrid.Dock = DockStyle.Fill;
+            dlgProperties = NewPane("Properties", propertyGrid);
+            dlgProperties.Show(dockPanel, DockState.DockRight);
+
+            SplitContainer sql = new SplitContainer();
+            sql.Dock = DockStyle.Fill;
+            txtSqlLeft = NewSqlBox(sql.Panel1);
+            txtSqlRight = NewSqlBox(sql.Panel2);
+            dlgSql = NewPane("SQL", sql);
+            dlgSql.Show(dockPanel, DockState.DockBottom);
             // Under Mono the auto-hide strip covers the whole panel; behind the dock windows it
             // leaves them visible.
             foreach (Control c in dockPanel.Controls)
                 if (c is AutoHideStripBase)
                     c.SendToBack();
+        }
+
+        private static DockContent NewPane(string text, Control content)
+        {
+            DockContent pane = new DockContent();
+            pane.Text = text;
+            pane.TabText = text;
+            pane.HideOnClose = true;
+            pane.Controls.Add(content);
+            return pane;
+        }
+
+        private static TextBox NewSqlBox(Control parent)
+        {
+            TextBox box = new TextBox();
+            box.Multiline = true;
+            box.ReadOnly = true;
+            box.ScrollBars = ScrollBars.Both;
+            box.WordWrap = false;
+            box.Dock = DockStyle.Fill;
+            parent.Controls.Add(box);
+            return box;
+        }
+
+        /// <summary>
+        /// Shows both sides of the selected row. A part of an object that exists on one side only
+        /// has no partner row: the other side is then blank.
+        /// </summary>
+        private void ObjectSelected(myTreeNode left, myTreeNode right)
+        {
+            if (left == null)
+                left = new myTreeNode("", enumTreeNodeType.emtpy);
+            if (right == null)
+                right = new myTreeNode("", enumTreeNodeType.emtpy);
+            propertyGrid.myBindGrid(left, right);
+            txtSqlLeft.Text = left.SqlText;
+            txtSqlRight.Text = right.SqlText;
         }
 
         /// <summary>
@@ -53,6 +108,7 @@ namespace DBCompare
             TreeViewCommparer old = dlgTreeViewCommparer1.treeviewCommparer;
             TreeViewCommparer tree = new TreeViewCommparer();
             tree.Dock = DockStyle.Fill;
+            tree.onMyObjectSelect += new delegateonMyObjectSelect(ObjectSelected);
             dlgTreeViewCommparer1.Controls.Remove(old);
             old.Dispose();
             dlgTreeViewCommparer1.Controls.Add(tree);

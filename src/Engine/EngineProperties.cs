@@ -284,7 +284,7 @@ namespace DBCompare.Engine
             rows.Add(new object[] { "File Group", d1 != null ? d1.FileGroup.ToString() : "", d2 != null ? d2.FileGroup.ToString() : "" });
             rows.Add(new object[] { "Is Partitioned", d1 != null ? d1.IsPartitioned.ToString() : "", d2 != null ? d2.IsPartitioned.ToString() : "" });
             rows.Add(new object[] { "Partition Scheme", d1 != null ? d1.PartitionScheme.ToString() : "", d2 != null ? d2.PartitionScheme.ToString() : "" });
-            rows.Add(new object[] { "Replicated", d1 != null ? d1.Replicated.ToString() : "", d2 != null ? d2.Replicated.ToString() : "<database default>" });
+            rows.Add(new object[] { "Replicated", d1 != null ? d1.Replicated.ToString() : "", d2 != null ? d2.Replicated.ToString() : "" });
             rows.Add(new object[] { "Schema", d1 != null ? d1.Schema.ToString() : "", d2 != null ? d2.Schema.ToString() : "" });
             rows.Add(new object[] { "Text File Group", d1 != null ? d1.TextFileGroup.ToString() : "", d2 != null ? d2.TextFileGroup.ToString() : "" });
             rows.Add(new object[] { "Is Indexable", d1 != null ? d1.IsIndexable.ToString() : "", d2 != null ? d2.IsIndexable.ToString() : "" });
@@ -303,8 +303,8 @@ namespace DBCompare.Engine
             // they are. A null value leaves a null cell instead of an empty one.
             rows.Add(new object[] { "(Name)", d1 != null ? d1.Name : "", d2 != null ? d2.Name : "" });
             rows.Add(new object[] { "AnsiPaddingStatus", d1 != null ? d1.AnsiPaddingStatus.ToString() : "", d2 != null ? d2.AnsiPaddingStatus.ToString() : "" });
-            rows.Add(new object[] { "Collation", d1 != null ? d1.Collation : "<database default>", d2 != null ? d2.Collation : "" });
-            rows.Add(new object[] { "Computed", d1 != null ? d1.Computed.ToString() : "", d2 != null ? d2.Computed.ToString() : "<database default>" });
+            rows.Add(new object[] { "Collation", d1 != null ? d1.Collation : "", d2 != null ? d2.Collation : "" });
+            rows.Add(new object[] { "Computed", d1 != null ? d1.Computed.ToString() : "", d2 != null ? d2.Computed.ToString() : "" });
             rows.Add(new object[] { "ComputedText", d1 != null ? d1.ComputedText : "", d2 != null ? d2.ComputedText : "" });
             // For a column that is present, its DataType is dereferenced directly, with no null
             // check.

@@ -13,7 +13,11 @@ namespace Microsoft.SqlServer.Management.Smo
 
         public Server Parent { get; private set; }
 
-        public DatabaseOptions DatabaseOptions { get { return GetObject<DatabaseOptions>(); } }
+        /// <summary>
+        /// Every database has its options: without a DatabaseOptions element each reads as its
+        /// default.
+        /// </summary>
+        public DatabaseOptions DatabaseOptions { get { return GetObject<DatabaseOptions>() ?? new DatabaseOptions(); } }
         public TableCollection Tables { get { return GetCollection<TableCollection>(); } }
         public ViewCollection Views { get { return GetCollection<ViewCollection>(); } }
         public StoredProcedureCollection StoredProcedures { get { return GetCollection<StoredProcedureCollection>(); } }
