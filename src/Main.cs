@@ -11,13 +11,14 @@ namespace DBCompare
 {
     /// <summary>
     /// The main window: a dock panel holding the paired tree as its document, and beside it the
-    /// properties and the SQL of the selected row's two sides.
+    /// filter pane, the properties and the SQL of the selected row's two sides.
     /// </summary>
     public class Main : Form
     {
         public DlgTreeViewCommparer1 dlgTreeViewCommparer1;
         private DockPanel dockPanel;
         private MenuStrip menuStrip;
+        private FilterObjects filterObjects;
         private DockContent dlgProperties, dlgSql;
         private mPropertyGrid propertyGrid;
         private TextBox txtSqlLeft, txtSqlRight;
@@ -36,6 +37,12 @@ namespace DBCompare
             ToolStripMenuItem compare = new ToolStripMenuItem("&Compare");
             compare.DropDownItems.Add("&New Comparison...", null, delegate { Compare(); });
             menuStrip.Items.Add(compare);
+            ToolStripMenuItem show = new ToolStripMenuItem("&Show");
+            show.DropDownItems.Add("&All", null, delegate { SetFillter(enumMyFillter.Show_All); });
+            show.DropDownItems.Add("Only &Orphans", null, delegate { SetFillter(enumMyFillter.Orhan); });
+            show.DropDownItems.Add("Only &Differences", null, delegate { SetFillter(enumMyFillter.JustDiff); });
+            show.DropDownItems.Add("Only &Equal", null, delegate { SetFillter(enumMyFillter.OnlyEqual); });
+            menuStrip.Items.Add(show);
 
             this.Controls.Add(dockPanel);
             this.Controls.Add(menuStrip);
@@ -44,6 +51,9 @@ namespace DBCompare
             dlgTreeViewCommparer1 = new DlgTreeViewCommparer1();
             dlgTreeViewCommparer1.treeviewCommparer.onMyObjectSelect += new delegateonMyObjectSelect(ObjectSelected);
             dlgTreeViewCommparer1.Show(dockPanel, DockState.Document);
+
+            filterObjects = new FilterObjects(this);
+            filterObjects.Show(dockPanel, DockState.DockLeft);
 
             propertyGrid = new mPropertyGrid();
             propertyGrid.Dock = DockStyle.Fill;
@@ -122,6 +132,7 @@ namespace DBCompare
                 return;
             NewTree();
             EngineMain em = new EngineMain(dlg.Server1, dlg.Server2, dlg.Database1, dlg.Database2, dlgTreeViewCommparer1.treeviewCommparer);
+            em.fo = filterObjects;
             try
             {
                 em.FillTreeViewCommparer();
@@ -134,6 +145,13 @@ namespace DBCompare
             // window waits here until the progress window, on its own thread, is closed.
             while (em.dlgProcess == null || !em.dlgProcess.IsDisposed)
                 Thread.Sleep(50);
+            filterObjects.disableFilterNodes();
+        }
+
+        private void SetFillter(enumMyFillter fillter)
+        {
+            dlgTreeViewCommparer1.treeviewCommparer.MyActiveFillter = fillter;
+            dlgTreeViewCommparer1.treeviewCommparer.SetFillter();
         }
     }
 }

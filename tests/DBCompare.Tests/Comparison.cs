@@ -5,6 +5,10 @@ using System.Threading;
 using DBCompare.Controls;
 using DBCompare.Engine;
 using Microsoft.SqlServer.Management.Smo;
+using Xunit;
+
+// The options are static and the controls share one display: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DBCompare.Tests
 {
