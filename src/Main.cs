@@ -19,6 +19,7 @@ namespace DBCompare
         private DockPanel dockPanel;
         private MenuStrip menuStrip;
         private FilterObjects filterObjects;
+        private CompareOption compareOption = new CompareOption();
         private DockContent dlgProperties, dlgSql;
         private mPropertyGrid propertyGrid;
         private TextBox txtSqlLeft, txtSqlRight;
@@ -36,6 +37,7 @@ namespace DBCompare
             menuStrip = new MenuStrip();
             ToolStripMenuItem compare = new ToolStripMenuItem("&Compare");
             compare.DropDownItems.Add("&New Comparison...", null, delegate { Compare(); });
+            compare.DropDownItems.Add("&Options...", null, delegate { ShowOptions(); });
             menuStrip.Items.Add(compare);
             ToolStripMenuItem show = new ToolStripMenuItem("&Show");
             show.DropDownItems.Add("&All", null, delegate { SetFillter(enumMyFillter.Show_All); });
@@ -54,6 +56,8 @@ namespace DBCompare
 
             filterObjects = new FilterObjects(this);
             filterObjects.Show(dockPanel, DockState.DockLeft);
+            compareOption.Owner = this;
+            compareOption.VisibleChanged += new EventHandler(compareOption_VisibleChanged);
 
             propertyGrid = new mPropertyGrid();
             propertyGrid.Dock = DockStyle.Fill;
@@ -146,6 +150,21 @@ namespace DBCompare
             while (em.dlgProcess == null || !em.dlgProcess.IsDisposed)
                 Thread.Sleep(50);
             filterObjects.disableFilterNodes();
+        }
+
+        /// <summary>
+        /// The options dialog writes the options and hides itself when OK is clicked; the next
+        /// comparison uses them, and the filter pane greys the kinds left out.
+        /// </summary>
+        private void ShowOptions()
+        {
+            compareOption.Show();
+        }
+
+        private void compareOption_VisibleChanged(object sender, EventArgs e)
+        {
+            if (!compareOption.Visible)
+                filterObjects.disableFilterNodes();
         }
 
         private void SetFillter(enumMyFillter fillter)

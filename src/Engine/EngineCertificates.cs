@@ -98,7 +98,7 @@ namespace DBCompare.Engine
       try
       {
         Name1 = c1.Name;
-        Name2 = c1.Name;
+        Name2 = c2.Name;
         // Every listed property must match; the name is compared with case, so names matched above
         // without case can still be marked Different.
         result =

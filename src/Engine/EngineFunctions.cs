@@ -116,7 +116,7 @@ namespace DBCompare.Engine
                 _fname2 = _f2.Name;
                 _return = ((DBCompare.Options.Options.IsCLRDisabled || _f1.AssemblyName == _f2.AssemblyName)
                     && (DBCompare.Options.Options.IsCLRDisabled || _f1.ClassName == _f2.ClassName)
-                    && (DBCompare.Options.Options.IsCLRDisabled || _f1.MethodName == _f2.MethodName
+                    && (DBCompare.Options.Options.IsCLRDisabled || _f1.MethodName == _f2.MethodName)
                     && (DBCompare.Options.Options.IgnoreFn_CreateDate || _f1.CreateDate == _f2.CreateDate)
                     && (DBCompare.Options.Options.IgnoreFn_LastModifiedDate || _f1.DateLastModified == _f2.DateLastModified)
                     && _f1.ExecutionContext == _f2.ExecutionContext
@@ -126,7 +126,7 @@ namespace DBCompare.Engine
                     && _f1.TableVariableName == _f2.TableVariableName
                     && _f1.ImplementationType == _f2.ImplementationType
                     && _f1.TextMode == _f2.TextMode
-                    && _f1.Schema == _f2.Schema));
+                    && _f1.Schema == _f2.Schema);
 
                 if (_return && _f1.TextMode == true)
                 {

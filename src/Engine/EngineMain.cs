@@ -209,7 +209,7 @@ namespace DBCompare.Engine
                     comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Full Text Catalogs", ex.Message);
                 }
             }
-            if (Options.Options.IgnoreUserDefinedTypes == false)
+            if (Options.Options.IgnoreUserDefinedDataTypes == false)
             {
                 try
                 {
@@ -301,7 +301,7 @@ namespace DBCompare.Engine
 
             // This runs EngineUserDataTypes on the tnUserDefinedTypes branches, separate from the
             // UserDefinedDataTypes step above, and the two are controlled by different options.
-            if (Options.Options.IgnoreUserDefinedDataTypes == false)
+            if (Options.Options.IgnoreUserDefinedTypes == false)
             {
                 try
                 {
@@ -376,7 +376,7 @@ namespace DBCompare.Engine
                 }
             }
 
-            if (Options.Options.IgnoreTriggers == false)
+            if (Options.Options.IgnoreDDLTriggers == false)
             {
                 try
                 {
@@ -506,8 +506,6 @@ namespace DBCompare.Engine
             catch { } 
             try { total_objecs += this.oDb1.FullTextCatalogs.Count + this.oDb2.FullTextCatalogs.Count; }
             catch { } 
-            // UserDefinedDataTypes is counted here and again below, so those objects weigh double
-            // in the total.
             try { total_objecs += this.oDb1.UserDefinedDataTypes.Count + this.oDb2.UserDefinedDataTypes.Count; }
             catch { } 
             try { total_objecs += this.oDb1.Synonyms.Count + this.oDb2.Synonyms.Count; }
@@ -520,7 +518,7 @@ namespace DBCompare.Engine
             catch { } 
             try { total_objecs += this.oDb1.Assemblies.Count + this.oDb2.Assemblies.Count; }
             catch { } 
-            try { total_objecs += this.oDb1.UserDefinedDataTypes.Count + this.oDb2.UserDefinedDataTypes.Count; }
+            try { total_objecs += this.oDb1.UserDefinedTypes.Count + this.oDb2.UserDefinedTypes.Count; }
             catch { } 
             try { total_objecs += this.oDb1.XmlSchemaCollections.Count + this.oDb2.XmlSchemaCollections.Count; }
             catch { } 

@@ -120,8 +120,8 @@ namespace DBCompare.Engine
                 ObjName2 = st2.Name;
                 // The name check is case-sensitive even though pairing was not, so "PF_Date"
                 // against "pf_date" pairs up but counts as Different. CreateDate is skipped when
-                // IgnoreUsers_CreateDate is set.
-                ret = (Options.Options.IgnoreUsers_CreateDate||
+                // IgnorePartitionFunctions_CreateDate is set.
+                ret = (Options.Options.IgnorePartitionFunctions_CreateDate||
                     st1.CreateDate == st2.CreateDate)
                     && st1.NumberOfPartitions == st2.NumberOfPartitions && st1.RangeType == st2.RangeType
                     && st1.Name == st2.Name;

@@ -152,7 +152,7 @@ namespace DBCompare.Engine
             catch (Exception err)
             {
                 Parent.comparintProcessStatus.AddErrorInQueue(
-                    "Error occurred while scripting Partition Function ("
+                    "Error occurred while scripting Partition Scheme ("
                     + pfName + ").",
                     err.Message);
             }

@@ -115,7 +115,7 @@ namespace DBCompare.Engine
             try
             {
                 name1 = s1.Name;
-                name2 = s1.Name;
+                name2 = s2.Name;
 
                 bRetValue = (Options.Options.IsCLRDisabled || s1.AssemblyName == s2.AssemblyName)
                             && (Options.Options.IsCLRDisabled || s1.ClassName == s2.ClassName)

@@ -186,7 +186,7 @@ namespace DBCompare.Engine
             }
             catch (Exception e)
             {
-                Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while scripting Partition Function (" + SPName + ").", e.Message);
+                Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while scripting User Defined Data Type (" + SPName + ").", e.Message);
             }
             tn.SqlText = text;
         }

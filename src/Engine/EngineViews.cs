@@ -138,7 +138,7 @@ namespace DBCompare.Engine
             try
             {
                 name1 = s1.Name;
-                name2 = s1.Name;
+                name2 = s2.Name;
                 bRetValue = (Options.Options.IgnoreView_AllowNulls || s1.AnsiNullsStatus == s2.AnsiNullsStatus)
                             && (Options.Options.IgnoreView_CreateDate || s1.CreateDate == s2.CreateDate)
                             && (Options.Options.IgnoreView_LastModifiedDate || s1.DateLastModified == s2.DateLastModified)

@@ -114,7 +114,7 @@ namespace DBCompare.Engine
             try
             {
                 name1 = s1.Name;
-                name2 = s1.Name;
+                name2 = s2.Name;
                 bRetValue = (Options.Options.IgnoreXMLSchemaCollections_CreateDate || s1.CreateDate == s2.CreateDate)
                             && (Options.Options.IgnoreXMLSchemaCollections_LastModifiedDate || s1.DateLastModified == s2.DateLastModified)
                             && s1.Schema == s2.Schema
