@@ -346,8 +346,10 @@ namespace DBCompare
             Microsoft.Win32.RegistryKey MyKeyParam = null;
             try
             {
-                MyKeyParam = MyKey.CreateSubKey(@"Software\" + mySoftKey);
+                // Read before this key is opened: under Mono, closing the same key in the read
+                // would leave this one unusable.
                 DateTime dtLastDateUsedTrialDate = ReadLastDateUsedTrialDate();
+                MyKeyParam = MyKey.CreateSubKey(@"Software\" + mySoftKey);
                 if (dtLastDateUsedTrialDate <= DateTime.Now)
                 {
                     string str = DateTime.Now.Year.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Day.ToString();

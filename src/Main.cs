@@ -45,6 +45,9 @@ namespace DBCompare
             show.DropDownItems.Add("Only &Differences", null, delegate { SetFillter(enumMyFillter.JustDiff); });
             show.DropDownItems.Add("Only &Equal", null, delegate { SetFillter(enumMyFillter.OnlyEqual); });
             menuStrip.Items.Add(show);
+            ToolStripMenuItem help = new ToolStripMenuItem("&Help");
+            help.DropDownItems.Add("&Register...", null, delegate { Register(); });
+            menuStrip.Items.Add(help);
 
             this.Controls.Add(dockPanel);
             this.Controls.Add(menuStrip);
@@ -165,6 +168,12 @@ namespace DBCompare
         {
             if (!compareOption.Visible)
                 filterObjects.disableFilterNodes();
+        }
+
+        private void Register()
+        {
+            if (new DlgRegister().ShowDialog(this) == DialogResult.OK)
+                this.Text = Program.LicenceCheck();
         }
 
         private void SetFillter(enumMyFillter fillter)
