@@ -61,6 +61,15 @@ namespace DBCompare
             filterObjects.Show(dockPanel, DockState.DockLeft);
             compareOption.Owner = this;
             compareOption.VisibleChanged += new EventHandler(compareOption_VisibleChanged);
+            // Closing the dialog only hides it, so the one instance and its ticks are kept.
+            compareOption.FormClosing += delegate (object sender, FormClosingEventArgs e)
+            {
+                if (e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                    compareOption.Hide();
+                }
+            };
 
             propertyGrid = new mPropertyGrid();
             propertyGrid.Dock = DockStyle.Fill;

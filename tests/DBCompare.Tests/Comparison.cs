@@ -56,9 +56,16 @@ namespace DBCompare.Tests
             TreeViewCommparer tree = new TreeViewCommparer();
             EngineMain em = new EngineMain(s1, s2, s1.Databases["Shop"], s2.Databases["Shop"], tree);
             em.FillTreeViewCommparer();
-            // The progress window closes itself once the comparison is complete.
-            while (em.dlgProcess == null || !em.dlgProcess.IsDisposed)
+            // The progress window closes itself once the comparison is complete; errors keep it
+            // open.
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            while ((em.dlgProcess == null || !em.dlgProcess.IsDisposed) && DateTime.Now < deadline)
                 Thread.Sleep(50);
+            if (!em.dlgProcess.IsDisposed)
+            {
+                em.dlgProcess.Invoke((System.Windows.Forms.MethodInvoker)em.dlgProcess.Close);
+                throw new Exception("The comparison did not complete without errors.");
+            }
             return tree;
         }
 
