@@ -105,6 +105,8 @@ namespace DBCompare.Engine
                 FillTriggerProperties(ref ds, ob1.smoObject, ob2.smoObject);
             else if (ob1.myType == enumTreeNodeType.DDLTrigger || ob2.myType == enumTreeNodeType.DDLTrigger)
                 FillDDLTriggerProperties(ref ds, ob1.smoObject, ob2.smoObject);
+            else if (ob1.myType == enumTreeNodeType.View || ob2.myType == enumTreeNodeType.View)
+                FillViewProperties(ref ds, ob1.smoObject, ob2.smoObject);
 
             // The DataSet is returned even when no branch matched. In that case the table has its
             // three columns and no rows.
@@ -837,6 +839,28 @@ namespace DBCompare.Engine
             rows.Add(new object[] { "(Name)", d1 != null ? d1.Name.ToString() : "", d2 != null ? d2.Name.ToString() : "" });
             rows.Add(new object[] { "Schema", d1 != null ? d1.Schema.ToString() : "", d2 != null ? d2.Schema.ToString() : "" });
             rows.Add(new object[] { "Text", d1 != null ? d1.Text : "", d2 != null ? d2.Text : "" });
+            rows.Add(new object[] { "Create Date", d1 != null ? d1.CreateDate.ToString() : "", d2 != null ? d2.CreateDate.ToString() : "" });
+            rows.Add(new object[] { "Last Modified", d1 != null ? d1.DateLastModified.ToString() : "", d2 != null ? d2.DateLastModified.ToString() : "" });
+        }
+
+        /// <summary>
+        /// View rows: the properties that EngineViews compares. The text itself is in the SQL pane.
+        /// </summary>
+        private static void FillViewProperties(ref DataSet ds, object ob1, object ob2)
+        {
+            Microsoft.SqlServer.Management.Smo.View d1 = null; if (ob1 != null) d1 = (Microsoft.SqlServer.Management.Smo.View)ob1;
+            Microsoft.SqlServer.Management.Smo.View d2 = null; if (ob2 != null) d2 = (Microsoft.SqlServer.Management.Smo.View)ob2;
+
+            DataRowCollection rows = ds.Tables[0].Rows;
+            rows.Add(new object[] { "(Name)", d1 != null ? d1.Name.ToString() : "", d2 != null ? d2.Name.ToString() : "" });
+            rows.Add(new object[] { "Schema", d1 != null ? d1.Schema.ToString() : "", d2 != null ? d2.Schema.ToString() : "" });
+            rows.Add(new object[] { "Ansi Nulls Status", d1 != null ? d1.AnsiNullsStatus.ToString() : "", d2 != null ? d2.AnsiNullsStatus.ToString() : "" });
+            rows.Add(new object[] { "Quoted Identifier Status", d1 != null ? d1.QuotedIdentifierStatus.ToString() : "", d2 != null ? d2.QuotedIdentifierStatus.ToString() : "" });
+            rows.Add(new object[] { "Is Encrypted", d1 != null ? d1.IsEncrypted.ToString() : "", d2 != null ? d2.IsEncrypted.ToString() : "" });
+            rows.Add(new object[] { "Is Indexable", d1 != null ? d1.IsIndexable.ToString() : "", d2 != null ? d2.IsIndexable.ToString() : "" });
+            rows.Add(new object[] { "Text Mode", d1 != null ? d1.TextMode.ToString() : "", d2 != null ? d2.TextMode.ToString() : "" });
+            rows.Add(new object[] { "Text Header", d1 != null ? d1.TextHeader : "", d2 != null ? d2.TextHeader : "" });
+            rows.Add(new object[] { "Text Body", d1 != null ? d1.TextBody : "", d2 != null ? d2.TextBody : "" });
             rows.Add(new object[] { "Create Date", d1 != null ? d1.CreateDate.ToString() : "", d2 != null ? d2.CreateDate.ToString() : "" });
             rows.Add(new object[] { "Last Modified", d1 != null ? d1.DateLastModified.ToString() : "", d2 != null ? d2.DateLastModified.ToString() : "" });
         }

@@ -109,7 +109,7 @@ namespace DBCompare.Tests
             Assert.Equal("Collation", Rows(column)[2][0]);
             Assert.Equal("Fill Factor", Rows(index)[2][0]);
             Assert.Equal("Replicated", Rows(customer)[4][0]);
-            Assert.Equal(0, Rows(view).Count);
+            Assert.Equal("Text Body", Rows(view)[8][0]);
 
             // An empty placeholder opposite leaves that side blank.
             myTreeNode orders = Comparison.Child(tree.tnTables1, "dbo.Orders");
