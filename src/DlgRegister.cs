@@ -55,7 +55,7 @@ namespace DBCompare
         /// </summary>
         public static bool Register(string name, string serial)
         {
-            if (serial == "" || !Common.TestSN(serial))
+            if (!Common.TestSN(serial))
                 return false;
             Common.WriteSN(serial);
             Common.WriteSNName(name);

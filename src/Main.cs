@@ -20,7 +20,6 @@ namespace DBCompare
         private MenuStrip menuStrip;
         private FilterObjects filterObjects;
         private CompareOption compareOption = new CompareOption();
-        private DockContent dlgProperties, dlgSql;
         private mPropertyGrid propertyGrid;
         private TextBox txtSqlLeft, txtSqlRight;
 
@@ -73,15 +72,13 @@ namespace DBCompare
 
             propertyGrid = new mPropertyGrid();
             propertyGrid.Dock = DockStyle.Fill;
-            dlgProperties = NewPane("Properties", propertyGrid);
-            dlgProperties.Show(dockPanel, DockState.DockRight);
+            NewPane("Properties", propertyGrid).Show(dockPanel, DockState.DockRight);
 
             SplitContainer sql = new SplitContainer();
             sql.Dock = DockStyle.Fill;
             txtSqlLeft = NewSqlBox(sql.Panel1);
             txtSqlRight = NewSqlBox(sql.Panel2);
-            dlgSql = NewPane("SQL", sql);
-            dlgSql.Show(dockPanel, DockState.DockBottom);
+            NewPane("SQL", sql).Show(dockPanel, DockState.DockBottom);
             // Under Mono the auto-hide strip covers the whole panel; behind the dock windows it
             // leaves them visible.
             foreach (Control c in dockPanel.Controls)

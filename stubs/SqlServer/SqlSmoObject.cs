@@ -148,7 +148,7 @@ namespace Microsoft.SqlServer.Management.Smo
             if (!ScriptKinds.TryGetValue(GetType().Name, out kind))
                 throw new NotSupportedException(GetType().Name + " cannot be scripted.");
             StringBuilder sb = new StringBuilder("CREATE " + kind + " ");
-            string schema = attributes.ContainsKey("Schema") ? attributes["Schema"] : "";
+            string schema = Get<string>("Schema");
             if (schema != "")
                 sb.Append("[" + schema + "].");
             sb.Append("[" + Get<string>("Name") + "]");
