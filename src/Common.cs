@@ -92,8 +92,15 @@ namespace DBCompare
                     else
                     {
                         // The property has to be added before the indexer is assigned, because
-                        // assigning an unknown setting name throws.
-                        Props.Properties.Add(new System.Configuration.SettingsProperty(_KeyName + i.ToString()));
+                        // assigning an unknown setting name throws. It is a user-scoped string
+                        // kept by the same provider as the predefined slots. Its value is added
+                        // with it, in place of any value already loaded under that name, so that
+                        // the provider does not load the stored values over the slots already set.
+                        System.Configuration.SettingsProperty added = new System.Configuration.SettingsProperty(_KeyName + i.ToString(), typeof(string), Props.Providers["LocalFileSettingsProvider"], false, "", System.Configuration.SettingsSerializeAs.String, new System.Configuration.SettingsAttributeDictionary(), false, false);
+                        added.Attributes.Add(typeof(System.Configuration.UserScopedSettingAttribute), new System.Configuration.UserScopedSettingAttribute());
+                        Props.Properties.Add(added);
+                        Props.PropertyValues.Remove(added.Name);
+                        Props.PropertyValues.Add(new System.Configuration.SettingsPropertyValue(added));
                         Props[_KeyName + i.ToString()] = Keys[i - 1];
                     }
                 }

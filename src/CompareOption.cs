@@ -835,7 +835,7 @@ namespace DBCompare
             this.pnlView.Controls.Add(this.cbVLastModified);
             this.pnlView.Controls.Add(this.cbVCreateDate);
             this.pnlView.Controls.Add(this.cBVAllowNulls);
-            this.pnlView.Controls.Add(this.pnlSynonyms);
+            this.groupBoxCompProp.Controls.Add(this.pnlSynonyms);
             this.pnlView.Location = new System.Drawing.Point(6, 146);
             this.pnlView.Name = "pnlView";
             this.pnlView.Size = new System.Drawing.Size(110, 53);
@@ -1501,6 +1501,7 @@ namespace DBCompare
             DBCompare.Options.Options.IgnoreCollumn_AllowNulls = !cbAllowNulls.Checked;
             DBCompare.Options.Options.IgnoreCollumn_ANSI_PADDING = !cbAnsiPaddingStatus.Checked;
             DBCompare.Options.Options.IgnoreCollumn_Collation = !cbCollation.Checked;
+            DBCompare.Options.Options.IgnoreFillTextIndexes = !cbCFillTextIndexes.Checked;
             DBCompare.Options.Options.IgnoreCollumn_IdentiyIncrement = !cbIdentityIncrement.Checked;
             DBCompare.Options.Options.IgnoreCollumn_IdentiySpeed = !cbIdentitySeed.Checked;
             DBCompare.Options.Options.IgnoreCollumn_Not_For_Replication = !cbNotForReplication.Checked;
@@ -1694,6 +1695,7 @@ namespace DBCompare
             cbAllowNulls.Checked = !DBCompare.Options.Options.IgnoreCollumn_AllowNulls;
             cbAnsiPaddingStatus.Checked = !DBCompare.Options.Options.IgnoreCollumn_ANSI_PADDING;
             cbCollation.Checked = !DBCompare.Options.Options.IgnoreCollumn_Collation;
+            cbCFillTextIndexes.Checked = !DBCompare.Options.Options.IgnoreFillTextIndexes;
             cbIdentityIncrement.Checked = !DBCompare.Options.Options.IgnoreCollumn_IdentiyIncrement;
             cbIdentitySeed.Checked = !DBCompare.Options.Options.IgnoreCollumn_IdentiySpeed;
             cbNotForReplication.Checked = !DBCompare.Options.Options.IgnoreCollumn_Not_For_Replication;

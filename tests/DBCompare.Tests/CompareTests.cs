@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DBCompare.Controls;
@@ -32,6 +33,25 @@ namespace DBCompare.Tests
                 Assert.Equal(folder.Nodes.Count, folder.EquivalentNode.Nodes.Count);
                 for (int i = 0; i < folder.Nodes.Count; i++)
                     Assert.Same(folder.EquivalentNode.Nodes[i], ((myTreeNode)folder.Nodes[i]).EquivalentNode);
+            }
+        }
+
+        [Fact]
+        public void ARecentListLongerThanTheSettingsSlotsIsSaved()
+        {
+            List<string> saved = Common.ReadRecentList("RecentServer", 6);
+            List<string> servers = new List<string> { "s1", "s2", "s3", "s4", "s5", "s6", "s7" };
+            try
+            {
+                Common.WriteRecentList(servers, "RecentServer");
+                Assert.Equal(servers.GetRange(0, 6), Common.ReadRecentList("RecentServer", 6));
+            }
+            finally
+            {
+                Properties.Settings settings = new Properties.Settings();
+                for (int i = 1; i <= 6; i++)
+                    settings["RecentServer" + i] = i <= saved.Count ? saved[i - 1] : "";
+                settings.Save();
             }
         }
 

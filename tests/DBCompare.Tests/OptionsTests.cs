@@ -94,6 +94,22 @@ namespace DBCompare.Tests
         }
 
         [Fact]
+        public void SelectingSynonymsShowsTheirPropertyPanel()
+        {
+            CompareOption dialog = new CompareOption();
+            dialog.Show();
+            try
+            {
+                Field<TreeView>(dialog, "pnlColumn").SelectedNode = Kind(dialog, "Synonyms");
+                Assert.True(Field<Panel>(dialog, "pnlSynonyms").Visible);
+            }
+            finally
+            {
+                dialog.Close();
+            }
+        }
+
+        [Fact]
         public void EveryFlagRoundTripsThroughTheDialog()
         {
             for (int i = 0; i < Flags.Length; i++)
