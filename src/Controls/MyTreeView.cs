@@ -266,10 +266,11 @@ namespace DBCompare.Controls
         public void MassiveHideNode(myTreeNode tn, enumTreeNodeType nodeType)
         {
             // Only grandchildren of tn are examined: tn's children act as groups, and their
-            // children are the nodes that get hidden.
+            // children are the nodes that get hidden. Each group's children are walked in a copy,
+            // because a removed node would shift its next sibling past the walk.
             foreach (myTreeNode tnParent in tn.Nodes)
             {
-                foreach (myTreeNode ctn in tnParent.Nodes)
+                foreach (myTreeNode ctn in new System.Collections.ArrayList(tnParent.Nodes))
                 {
                     if (ctn.myType == nodeType)
                     {

@@ -542,19 +542,19 @@ namespace DBCompare.Controls
             tv1.SetVisible(this.tnAggregateFunctions1, filter.Aggregate);
 
             // Table' inner properties
-            tv2.MassiveSetVisible(this.tnTables1, filter.Column, enumTreeNodeType.Columns);
+            tv1.MassiveSetVisible(this.tnTables1, filter.Column, enumTreeNodeType.Columns);
             tv2.MassiveSetVisible(this.tnTables2, filter.Column, enumTreeNodeType.Columns);
 
-            tv2.MassiveSetVisible(this.tnTables1, filter.Indexes, enumTreeNodeType.Indexes);
+            tv1.MassiveSetVisible(this.tnTables1, filter.Indexes, enumTreeNodeType.Indexes);
             tv2.MassiveSetVisible(this.tnTables2, filter.Indexes, enumTreeNodeType.Indexes);
 
-            tv2.MassiveSetVisible(this.tnTables1, filter.ForeginKeys, enumTreeNodeType.ForeignKeys);
+            tv1.MassiveSetVisible(this.tnTables1, filter.ForeginKeys, enumTreeNodeType.ForeignKeys);
             tv2.MassiveSetVisible(this.tnTables2, filter.ForeginKeys, enumTreeNodeType.ForeignKeys);
 
-            tv2.MassiveSetVisible(this.tnTables1, filter.Trigger, enumTreeNodeType.Triggers);
+            tv1.MassiveSetVisible(this.tnTables1, filter.Trigger, enumTreeNodeType.Triggers);
             tv2.MassiveSetVisible(this.tnTables2, filter.Trigger, enumTreeNodeType.Triggers);
 
-            tv2.MassiveSetVisible(this.tnTables1, filter.Statistics, enumTreeNodeType.Statistics);
+            tv1.MassiveSetVisible(this.tnTables1, filter.Statistics, enumTreeNodeType.Statistics);
             tv2.MassiveSetVisible(this.tnTables2, filter.Statistics, enumTreeNodeType.Statistics);
         }
 

@@ -71,6 +71,21 @@ namespace DBCompare.Tests
             Assert.Equal(22, tree.tnDatabase2.Nodes.Count);
         }
 
+        [Fact]
+        public void MassHidingHidesEveryAdjacentNodeOfTheKind()
+        {
+            MyTreeView tv = new MyTreeView();
+            myTreeNode tables = new myTreeNode("Tables", enumTreeNodeType.Tables);
+            myTreeNode table = new myTreeNode("t", enumTreeNodeType.Table);
+            tables.Nodes.Add(table);
+            table.Nodes.Add(new myTreeNode("a", enumTreeNodeType.Indexes));
+            table.Nodes.Add(new myTreeNode("b", enumTreeNodeType.Indexes));
+            table.Nodes.Add(new myTreeNode("c", enumTreeNodeType.Triggers));
+
+            tv.MassiveSetVisible(tables, false, enumTreeNodeType.Indexes);
+            Assert.Equal(new[] { "c" }, Texts(table));
+        }
+
         private static void Apply(TreeViewCommparer tree, enumMyFillter fillter)
         {
             tree.MyActiveFillter = fillter;
