@@ -104,8 +104,8 @@ namespace DBCompare.Engine
 
             string s1 = "";
             string s2 = "";
-            // If a property read throws, the error is queued and the pair is treated as equal,
-            // because Bols keeps its initial true.
+            // If a property read throws, the error is queued and the pair is treated as
+            // different.
             try
             {
                 s1 = f1.Name;
@@ -132,6 +132,7 @@ namespace DBCompare.Engine
             }
             catch (Exception e)
             {
+                Bols = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing User Defined Aggregate Functions (" + s1 + ", " + s2 + ").", e.Message);
             }
             return (Bols);

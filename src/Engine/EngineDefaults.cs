@@ -123,6 +123,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bRet = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Defaults (" + sName + ", " + sName2 + ").", ex.Message); 
             }
             return bRet;

@@ -154,6 +154,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ee)
             {
+                _return = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing User Defined Functions (" + _fname1 + ", " + _fname2 + ").", ee.Message);
             }
             return _return;

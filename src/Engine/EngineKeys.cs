@@ -108,9 +108,8 @@ namespace DBCompare.Engine
             bool bln = true;
             String key1 = "";
             String key2 = "";
-            // If reading a property throws, the error is queued and whatever bln held at that
-            // point is returned, which is true if the very first property read fails. key1 and
-            // key2 start empty so the message can still be built.
+            // If reading a property throws, the error is queued and the keys count as different.
+            // key1 and key2 start empty so the message can still be built.
             try
             {
                 key1 = oSym1.Name;
@@ -127,6 +126,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bln = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Symmetric Keys (" + key1 + ", " + key2 + ").", ex.Message);
             }
             return bln;
@@ -236,6 +236,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bln = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Asymmetric Keys (" + key1 + ", " + key2 + ").", ex.Message);
             }
             return bln;
@@ -344,6 +345,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bln = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Database Roles (" + key1 + ", " + key2 + ").", ex.Message);
             }
             return bln;

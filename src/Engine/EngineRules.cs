@@ -170,6 +170,7 @@ namespace DBCompare.Engine
             {
                 // A failure is queued as an error rather than thrown, so the comparison moves on
                 // to the next rule.
+                res = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Rules (" + sName1 + ", " + sName2 + ").", e.Message);
             }
 

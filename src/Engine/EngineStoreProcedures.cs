@@ -184,8 +184,9 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
-                // The error is logged and the method returns whatever bIsEqual held when the
-                // exception was thrown.
+                // The error is logged and the pair counts as different, since it was not fully
+                // compared.
+                bIsEqual = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Stored Procedures (" + SourceSP + ", " +
                               TargetSP + ").", ex.Message);
 

@@ -152,6 +152,7 @@ namespace DBCompare.Engine
             {
                 // The error is queued with both names so the comparison can carry on to the next
                 // synonym.
+                res = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Synonyms (" + sName1 + ", " + sName2 + ").", e.Message);
             }
 

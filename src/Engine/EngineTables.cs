@@ -463,9 +463,7 @@ namespace DBCompare.Engine
             //=======================
             string name1 = "";
             string name2 = "";
-            // If a property read throws, the error is queued and truthness keeps whatever value it
-            // had. Before the comparison finishes, that value is still true, so the pair counts as
-            // equal.
+            // If a property read throws, the error is queued and the pair counts as different.
             try
             {
                 name1 = col1.Name;
@@ -509,9 +507,14 @@ namespace DBCompare.Engine
                 {
                     truthness = truthness && col1.DefaultConstraint.Text == col2.DefaultConstraint.Text;
                 }
+                else
+                {
+                    truthness = truthness && col1.DefaultConstraint == null && col2.DefaultConstraint == null;
+                }
             }
             catch (Exception exp)
             {
+                truthness = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing columns (" + name1 + ", " + name2 + ").", exp.Message);
             }
             //=============================================
@@ -563,6 +566,7 @@ namespace DBCompare.Engine
             }
             catch (Exception exp)
             {
+                truthness = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Indexes (" + name1 + ", " + name2 + ").", exp.Message);
             }
             //=============================================
@@ -654,6 +658,7 @@ namespace DBCompare.Engine
             }
             catch (Exception exp)
             {
+                truthness = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Triggers (" + name1 + ", " + name2 + ").", exp.Message);
             }
             //=============================================
@@ -694,6 +699,7 @@ namespace DBCompare.Engine
             }
             catch (Exception exp)
             {
+                truthness = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Foreign Keys (" + name1 + ", " + name2 + ").", exp.Message);
             }
             //=============================================
@@ -726,6 +732,7 @@ namespace DBCompare.Engine
             }
             catch (Exception exp)
             {
+                truthness = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Statistics (" + name1 + ", " + name2 + ").", exp.Message);
             }
             //=============================================

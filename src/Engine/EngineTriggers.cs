@@ -108,8 +108,7 @@ namespace DBCompare.Engine
         /// <summary>
         /// Compares two database DDL triggers. Each argument must be a DatabaseDdlTrigger, or the
         /// cast throws before the try block. If any property read throws, the error is queued and
-        /// the result reached so far is returned, which is true when the failure comes before the
-        /// first mismatch.
+        /// the pair counts as different.
         /// </summary>
         public bool IsEqual(object ob1, object ob2)
         {
@@ -143,9 +142,9 @@ namespace DBCompare.Engine
                 result = result && (Options.Options.IgnoreDDLTriggers_Not_For_Replication || t1.NotForReplication == t2.NotForReplication);
                 #endregion
 
-                // The events are compared only by count, so two triggers firing on different
-                // events of the same number still count as equal here.
-                result = result && (t1.Name == t2.Name && t1.DdlTriggerEvents.NumberOfElements == t2.DdlTriggerEvents.NumberOfElements);
+                // The events are compared by count and by the events themselves.
+                result = result && (t1.Name == t2.Name && t1.DdlTriggerEvents.NumberOfElements == t2.DdlTriggerEvents.NumberOfElements
+                    && t1.DdlTriggerEvents.ToString() == t2.DdlTriggerEvents.ToString());
                 result = result && t1.TextMode == t2.TextMode;
 
                 // Text is compared only when every property check passed, because the text
@@ -165,6 +164,7 @@ namespace DBCompare.Engine
             }
             catch (Exception e)
             {
+                result = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing DDL Triggers (" + s1 + ", " + s2 + ").", e.Message);
             }
 

@@ -118,8 +118,7 @@ namespace DBCompare.Engine
 
         /// <summary>
         /// The same instance counts as equal. Each Ignore option drops one property from the check.
-        /// If a property read throws, the error is queued and bRetValue keeps its last value, which
-        /// is true when the first comparison did not finish.
+        /// If a property read throws, the error is queued and the views count as different.
         /// </summary>
         public bool IsEqual(object ob1, object ob2)
         {
@@ -155,6 +154,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bRetValue = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Views (" + name1 + ", " + name2 + ").", ex.Message);
             }
 

@@ -35,7 +35,7 @@ namespace Microsoft.SqlServer.Management.Smo
 
     /// <summary>
     /// The events a database trigger fires on, named in its DdlTriggerEvents attribute with commas
-    /// between them.
+    /// between them; a set, listed in one order whatever the order written.
     /// </summary>
     public class DatabaseDdlTriggerEventSet
     {
@@ -44,6 +44,7 @@ namespace Microsoft.SqlServer.Management.Smo
         internal DatabaseDdlTriggerEventSet(string names)
         {
             events = names.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            Array.Sort(events, StringComparer.Ordinal);
         }
 
         public int NumberOfElements { get { return events.Length; } }

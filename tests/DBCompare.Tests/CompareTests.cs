@@ -36,6 +36,62 @@ namespace DBCompare.Tests
             }
         }
 
+        private const string Parts = @"<Database Name=""Shop"">
+  <Table Schema=""dbo"" Name=""T"">
+    <Column Name=""Total""><DataType Name=""int"" SqlDataType=""Int""/>{0}</Column>
+  </Table>
+  <DatabaseDdlTrigger Name=""ddlAudit"" DdlTriggerEvents=""{1}""/>
+</Database>";
+
+        [Fact]
+        public void ADefaultOnOneSideOnlyOrOtherTriggerEventsAreDifferences()
+        {
+            TreeViewCommparer tree = Comparison.Run(
+                string.Format(Parts, @"<DefaultConstraint Name=""DF_Total"" Text=""(0)""/>", "CreateTable,DropTable"),
+                string.Format(Parts, "", "CreateTable,AlterTable"));
+            myTreeNode columns = (myTreeNode)tree.tnTables1.Nodes[0].Nodes[0];
+            Assert.Equal(enumDifferenceType.Different, Comparison.Child(columns, "Total").MyDifference);
+            Assert.Equal(enumDifferenceType.Different, ((myTreeNode)tree.tnDDLTriggers1.Nodes[0]).MyDifference);
+
+            tree = Comparison.Run(string.Format(Parts, "", "DropTable,CreateTable"), string.Format(Parts, "", "CreateTable,DropTable"));
+            Assert.Equal(enumDifferenceType.equal, ((myTreeNode)tree.tnDDLTriggers1.Nodes[0]).MyDifference);
+        }
+
+        // {0} is a flag and {1} a number: readable on the left, unreadable on the right.
+        private const string Unreadable = @"<Database Name=""Shop"">
+  <Table Schema=""dbo"" Name=""T"">
+    <Column Name=""Id"" Identity=""{0}""><DataType Name=""int"" SqlDataType=""Int""/></Column>
+    <Index Name=""IX_T"" IsUnique=""{0}""><IndexedColumn Name=""Id""/></Index>
+    <ForeignKey Name=""FK_T"" IsEnabled=""{0}""/>
+    <Trigger Name=""trT"" IsEnabled=""{0}""/>
+    <Statistic Name=""ST_T"" IsAutoCreated=""{0}""/>
+  </Table>
+  <View Schema=""dbo"" Name=""V"" IsEncrypted=""{0}""/>
+  <StoredProcedure Schema=""dbo"" Name=""P"" Recompile=""{0}""/>
+  <UserDefinedFunction Schema=""dbo"" Name=""F"" IsEncrypted=""{0}""/>
+  <UserDefinedAggregate Schema=""dbo"" Name=""A""><DataType Name=""int"" SqlDataType=""Int"" NumericPrecision=""{1}""/></UserDefinedAggregate>
+  <DatabaseDdlTrigger Name=""D"" IsEnabled=""{0}""/>
+  <DatabaseRole Name=""Ro"" IsFixedRole=""{0}""/>
+  <AsymmetricKey Name=""AK"" KeyLength=""{1}""/>
+  <SymmetricKey Name=""SK"" KeyLength=""{1}""/>
+</Database>";
+
+        [Fact]
+        public void APairWithAPropertyThatCannotBeReadIsDifferent()
+        {
+            TreeViewCommparer tree = Comparison.Run(string.Format(Unreadable, "True", "10"), string.Format(Unreadable, "unreadable", "unreadable"), true);
+            myTreeNode table = (myTreeNode)tree.tnTables1.Nodes[0];
+            List<myTreeNode> pairs = new List<myTreeNode>();
+            foreach (myTreeNode part in table.Nodes)
+                pairs.Add((myTreeNode)part.Nodes[0]);
+            foreach (myTreeNode kind in new myTreeNode[] { tree.tnViews1, tree.tnStoreProcedures1, tree.tnFunctions1, tree.tnAggregateFunctions1,
+                tree.tnDDLTriggers1, tree.tnRoles1, tree.tnAsymmetricKeys1, tree.tnSymmetricKeys1 })
+                pairs.Add((myTreeNode)kind.Nodes[0]);
+            Assert.Equal(13, pairs.Count);
+            foreach (myTreeNode pair in pairs)
+                Assert.True(pair.MyDifference == enumDifferenceType.Different, pair.Text);
+        }
+
         [Fact]
         public void ARecentListLongerThanTheSettingsSlotsIsSaved()
         {

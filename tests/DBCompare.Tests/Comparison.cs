@@ -42,9 +42,10 @@ namespace DBCompare.Tests
 </Database>";
 
         /// <summary>
-        /// Writes the two databases into new server folders and compares them.
+        /// Writes the two databases into new server folders and compares them; withErrors, the
+        /// comparison has to show errors.
         /// </summary>
-        public static TreeViewCommparer Run(string left, string right)
+        public static TreeViewCommparer Run(string left, string right, bool withErrors = false)
         {
             string root = Path.Combine(Path.GetTempPath(), "dbcompare-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "left"));
@@ -59,14 +60,23 @@ namespace DBCompare.Tests
             // The progress window closes itself once the comparison is complete; errors keep it
             // open.
             DateTime deadline = DateTime.Now.AddSeconds(30);
-            while ((em.dlgProcess == null || !em.dlgProcess.IsDisposed) && DateTime.Now < deadline)
+            while ((em.dlgProcess == null || !em.dlgProcess.IsDisposed) && !(withErrors && ShowsErrors(em)) && DateTime.Now < deadline)
                 Thread.Sleep(50);
             if (!em.dlgProcess.IsDisposed)
             {
                 em.dlgProcess.Invoke((System.Windows.Forms.MethodInvoker)em.dlgProcess.Close);
-                throw new Exception("The comparison did not complete without errors.");
+                if (!withErrors)
+                    throw new Exception("The comparison did not complete without errors.");
             }
+            else if (withErrors)
+                throw new Exception("The comparison showed no errors.");
             return tree;
+        }
+
+        private static bool ShowsErrors(EngineMain em)
+        {
+            return em.dlgProcess != null && em.dlgProcess.IsHandleCreated &&
+                (string)em.dlgProcess.Invoke((Func<string>)(() => em.dlgProcess.Text)) == "Comparison finished with errors";
         }
 
         public static myTreeNode Child(myTreeNode parent, string text)
