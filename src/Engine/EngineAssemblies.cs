@@ -119,6 +119,7 @@ namespace DBCompare.Engine
             {
                 // Both names are logged so the progress panel shows which pair failed. A failure
                 // in the first property read leaves them empty.
+                bRet = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Assemblies (" + sName + ", " + sName2 + ").", ex.Message); 
             }
             return bRet;

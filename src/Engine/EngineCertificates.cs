@@ -89,8 +89,8 @@ namespace DBCompare.Engine
       // The same object, or two nulls, counts as equal without reading any property.
       if ((object)c1 == (object)c2) return true;
 
-      // If reading a property throws, the error is reported and the certificates still count as
-      // equal.
+      // If reading a property throws, the error is reported and the certificates count as
+      // different.
       bool result = true;
       string Name1 = "";
       string Name2 = "";
@@ -116,6 +116,7 @@ namespace DBCompare.Engine
       }
       catch (Exception ex)
       {
+        result = false;
         Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Certificates (" + Name1 + ", " + Name2 + ").", ex.Message);
       }
       return result;

@@ -91,8 +91,8 @@ namespace DBCompare.Engine
             // Same reference (or both null) counts as equal without reading any SMO properties.
             if (sp1 == sp2) return true;
 
-            // If reading a property throws, the error is queued and the pair still reports as
-            // equal, because ret stays true.
+            // If reading a property throws, the error is queued and the pair reports as
+            // different.
             bool ret = true;
             string spName = "";
             string spName2 = "";
@@ -109,6 +109,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                ret = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Full Text Catalogs (" + spName + ", " + spName2 + ").", ex.Message);
             }
             return ret;

@@ -104,8 +104,7 @@ namespace DBCompare.Engine
 
         /// <summary>
         /// Returns true for the same instance without touching SMO. Any exception while reading
-        /// properties is queued and the function returns whatever ret held, which is true if the
-        /// failure came before the first assignment.
+        /// properties is queued and the function returns false.
         /// </summary>
         public bool IsEqual(object ob1, object ob2)
         {
@@ -130,6 +129,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                ret = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Partition Functions (" + ObjName1 + ", " + ObjName2 + ").", ex.Message);
             }
             return ret;

@@ -131,6 +131,7 @@ namespace DBCompare.Engine
             }
             catch (Exception err)
             {
+                b = false;
                 Parent.comparintProcessStatus.AddErrorInQueue(
                     "Error occurred while comparing Partition Scheme ("
                     + s1 + ", " + s2 + ").",

@@ -800,7 +800,7 @@ namespace DBCompare.Engine
         }
 
         /// <summary>
-        /// User-defined CLR type rows. All rows except the name depend on the CLR option.
+        /// User-defined CLR type rows. The assembly and class name rows depend on the CLR option.
         /// </summary>
         private static void FillUserDataTypesProperties(ref DataSet ds, object ob1, object ob2)
         {
@@ -809,22 +809,22 @@ namespace DBCompare.Engine
 
             DataRowCollection rows = ds.Tables[0].Rows;
             rows.Add(new object[] { "(Name)", d1 != null ? d1.Name.ToString() : "", d2 != null ? d2.Name.ToString() : "" });
-            // With CLR disabled, a user-defined type shows only its name row.
+            // With CLR disabled, a user-defined type shows no assembly and class name rows.
             if (!Options.Options.IsCLRDisabled)
             {
                 rows.Add(new object[] { "Assembly Name", d1 != null ? d1.AssemblyName : "", d2 != null ? d2.AssemblyName : "" });
                 rows.Add(new object[] { "Class Name", d1 != null ? d1.ClassName : "", d2 != null ? d2.ClassName : "" });
-                rows.Add(new object[] { "Collation", d1 != null ? d1.Collation : "", d2 != null ? d2.Collation : "" });
-                rows.Add(new object[] { "Binary Ordered", d1 != null ? d1.IsBinaryOrdered.ToString() : "", d2 != null ? d2.IsBinaryOrdered.ToString() : "" });
-                rows.Add(new object[] { "Com Visible", d1 != null ? d1.IsComVisible.ToString() : "", d2 != null ? d2.IsComVisible.ToString() : "" });
-                rows.Add(new object[] { "Fixed Length", d1 != null ? d1.IsFixedLength.ToString() : "", d2 != null ? d2.IsFixedLength.ToString() : "" });
-                rows.Add(new object[] { "Nullable", d1 != null ? d1.IsNullable.ToString() : "", d2 != null ? d2.IsNullable.ToString() : "" });
-                rows.Add(new object[] { "Max Length", d1 != null ? d1.MaxLength.ToString() : "", d2 != null ? d2.MaxLength.ToString() : "" });
-                rows.Add(new object[] { "Numeric Precision", d1 != null ? d1.NumericPrecision.ToString() : "", d2 != null ? d2.NumericPrecision.ToString() : "" });
-                rows.Add(new object[] { "Numeric Scale", d1 != null ? d1.NumericScale.ToString() : "", d2 != null ? d2.NumericScale.ToString() : "" });
-                rows.Add(new object[] { "Schema", d1 != null ? d1.Schema.ToString() : "", d2 != null ? d2.Schema.ToString() : "" });
-                rows.Add(new object[] { "UserDefinedTypeFormat", d1 != null ? d1.UserDefinedTypeFormat.ToString() : "", d2 != null ? d2.UserDefinedTypeFormat.ToString() : "" });
             }
+            rows.Add(new object[] { "Collation", d1 != null ? d1.Collation : "", d2 != null ? d2.Collation : "" });
+            rows.Add(new object[] { "Binary Ordered", d1 != null ? d1.IsBinaryOrdered.ToString() : "", d2 != null ? d2.IsBinaryOrdered.ToString() : "" });
+            rows.Add(new object[] { "Com Visible", d1 != null ? d1.IsComVisible.ToString() : "", d2 != null ? d2.IsComVisible.ToString() : "" });
+            rows.Add(new object[] { "Fixed Length", d1 != null ? d1.IsFixedLength.ToString() : "", d2 != null ? d2.IsFixedLength.ToString() : "" });
+            rows.Add(new object[] { "Nullable", d1 != null ? d1.IsNullable.ToString() : "", d2 != null ? d2.IsNullable.ToString() : "" });
+            rows.Add(new object[] { "Max Length", d1 != null ? d1.MaxLength.ToString() : "", d2 != null ? d2.MaxLength.ToString() : "" });
+            rows.Add(new object[] { "Numeric Precision", d1 != null ? d1.NumericPrecision.ToString() : "", d2 != null ? d2.NumericPrecision.ToString() : "" });
+            rows.Add(new object[] { "Numeric Scale", d1 != null ? d1.NumericScale.ToString() : "", d2 != null ? d2.NumericScale.ToString() : "" });
+            rows.Add(new object[] { "Schema", d1 != null ? d1.Schema.ToString() : "", d2 != null ? d2.Schema.ToString() : "" });
+            rows.Add(new object[] { "UserDefinedTypeFormat", d1 != null ? d1.UserDefinedTypeFormat.ToString() : "", d2 != null ? d2.UserDefinedTypeFormat.ToString() : "" });
         }
 
         /// <summary>

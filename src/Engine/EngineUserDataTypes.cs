@@ -99,9 +99,9 @@ namespace DBCompare.Engine
             UserDefinedType s1 = (UserDefinedType)ob1;
             UserDefinedType s2 = (UserDefinedType)ob2;
 
-            // When Options.IsCLRDisabled is set, every pair reports equal without any property
-            // being read.
-            if (s1 == s2 || Options.Options.IsCLRDisabled)
+            // The same object on both sides is equal without any property being read. With
+            // Options.IsCLRDisabled set, only the assembly and class names are left out below.
+            if (s1 == s2)
             {
                 return true;
             }
@@ -110,8 +110,7 @@ namespace DBCompare.Engine
             string name1 = "";
             string name2 = "";
 
-            // If a property read throws, the error is queued and true is returned, because the
-            // only assignment did not complete.
+            // If a property read throws, the error is queued and false is returned.
             try
             {
                 name1 = s1.Name;
@@ -133,6 +132,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bRetValue = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing User Defined Types (" + name1 + ", " + name2 + ").", ex.Message);
             }
 

@@ -166,6 +166,7 @@ namespace DBCompare.Engine
             {
                 // A property read that throws is queued as an error and does not stop the
                 // remaining types from being compared.
+                res = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing User Defined DataTypes (" + sName1 + ", " + sName2 + ").", e.Message);
             }
 

@@ -124,6 +124,7 @@ namespace DBCompare.Engine
             }
             catch(Exception ex)
             {
+                bRet = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Users (" + sName + ", " + sName2 + ").", ex.Message); 
             }
             return bRet;

@@ -95,7 +95,7 @@ namespace DBCompare.Engine
 
         /// <summary>
         /// The same instance counts as equal. Create and modify dates can be ignored through
-        /// Options. If a read throws, the error is queued and bRetValue keeps its last value.
+        /// Options. If a read throws, the error is queued and the collections count as different.
         /// </summary>
         public bool IsEqual(object ob1, object ob2)
         {
@@ -124,6 +124,7 @@ namespace DBCompare.Engine
             }
             catch (Exception ex)
             {
+                bRetValue = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Xml Schema Collections (" + name1 + ", " + name2 + ").", ex.Message);
             }
 

@@ -74,6 +74,12 @@ namespace DBCompare.Tests
   <DatabaseRole Name=""Ro"" IsFixedRole=""{0}""/>
   <AsymmetricKey Name=""AK"" KeyLength=""{1}""/>
   <SymmetricKey Name=""SK"" KeyLength=""{1}""/>
+  <User Name=""U"" LoginType=""{1}""/>
+  <UserDefinedType Schema=""dbo"" Name=""Ty"" IsNullable=""{0}""/>
+  <UserDefinedDataType Schema=""dbo"" Name=""DTy"" Nullable=""{0}""/>
+  <FullTextCatalog Name=""FT"" IsDefault=""{0}""/>
+  <PartitionFunction Name=""PF"" NumberOfPartitions=""{1}""/>
+  <Certificate Name=""C"" ActiveForServiceBrokerDialog=""{0}""/>
 </Database>";
 
         [Fact]
@@ -85,9 +91,10 @@ namespace DBCompare.Tests
             foreach (myTreeNode part in table.Nodes)
                 pairs.Add((myTreeNode)part.Nodes[0]);
             foreach (myTreeNode kind in new myTreeNode[] { tree.tnViews1, tree.tnStoreProcedures1, tree.tnFunctions1, tree.tnAggregateFunctions1,
-                tree.tnDDLTriggers1, tree.tnRoles1, tree.tnAsymmetricKeys1, tree.tnSymmetricKeys1 })
+                tree.tnDDLTriggers1, tree.tnRoles1, tree.tnAsymmetricKeys1, tree.tnSymmetricKeys1, tree.tnUsers1, tree.tnUserDefinedTypes1,
+                tree.tnUserDefinedDataTypes1, tree.tnFullTextCatalogs1, tree.tnPartitionFunctions1, tree.tnCertificates1 })
                 pairs.Add((myTreeNode)kind.Nodes[0]);
-            Assert.Equal(13, pairs.Count);
+            Assert.Equal(19, pairs.Count);
             foreach (myTreeNode pair in pairs)
                 Assert.True(pair.MyDifference == enumDifferenceType.Different, pair.Text);
         }

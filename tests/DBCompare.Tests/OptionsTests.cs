@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using DBCompare.Controls;
+using DBCompare.Engine;
 using Xunit;
 
 namespace DBCompare.Tests
@@ -150,11 +151,17 @@ namespace DBCompare.Tests
         }
 
         [Fact]
-        public void WithClrDisabledFunctionsStillCompareTheirOtherProperties()
+        public void WithClrDisabledFunctionsAndTypesStillCompareTheirOtherProperties()
         {
             TreeViewCommparer tree = Comparison.Run(Db(10, true, 1), Db(10, false, 1));
             Assert.True(Options.Options.IsCLRDisabled);
             Assert.Equal(enumDifferenceType.Different, ((myTreeNode)tree.tnFunctions1.Nodes[0]).MyDifference);
+            Assert.Equal(enumDifferenceType.equal, ((myTreeNode)tree.tnUserDefinedTypes1.Nodes[0]).MyDifference);
+
+            tree = Comparison.Run(Db(10, true, 1), Db(20, true, 1));
+            myTreeNode type = (myTreeNode)tree.tnUserDefinedTypes1.Nodes[0];
+            Assert.Equal(enumDifferenceType.Different, type.MyDifference);
+            Assert.Equal("Max Length", EngineProperties.GetPropertyDataSet(type, type.EquivalentNode).Tables[0].Rows[6][0]);
         }
 
         [Fact]
