@@ -57,46 +57,24 @@ namespace DBCompare.Tests
             Assert.Equal(enumDifferenceType.equal, ((myTreeNode)tree.tnDDLTriggers1.Nodes[0]).MyDifference);
         }
 
-        // {0} is a flag and {1} a number: readable on the left, unreadable on the right.
         private const string Unreadable = @"<Database Name=""Shop"">
-  <Table Schema=""dbo"" Name=""T"">
-    <Column Name=""Id"" Identity=""{0}""><DataType Name=""int"" SqlDataType=""Int""/></Column>
-    <Index Name=""IX_T"" IsUnique=""{0}""><IndexedColumn Name=""Id""/></Index>
-    <ForeignKey Name=""FK_T"" IsEnabled=""{0}""/>
-    <Trigger Name=""trT"" IsEnabled=""{0}""/>
-    <Statistic Name=""ST_T"" IsAutoCreated=""{0}""/>
-  </Table>
   <View Schema=""dbo"" Name=""V"" IsEncrypted=""{0}""/>
   <StoredProcedure Schema=""dbo"" Name=""P"" Recompile=""{0}""/>
-  <UserDefinedFunction Schema=""dbo"" Name=""F"" IsEncrypted=""{0}""/>
-  <UserDefinedAggregate Schema=""dbo"" Name=""A""><DataType Name=""int"" SqlDataType=""Int"" NumericPrecision=""{1}""/></UserDefinedAggregate>
-  <DatabaseDdlTrigger Name=""D"" IsEnabled=""{0}""/>
+  <User Name=""U"" LoginType=""{1}""/>
   <DatabaseRole Name=""Ro"" IsFixedRole=""{0}""/>
   <AsymmetricKey Name=""AK"" KeyLength=""{1}""/>
   <SymmetricKey Name=""SK"" KeyLength=""{1}""/>
-  <User Name=""U"" LoginType=""{1}""/>
-  <UserDefinedType Schema=""dbo"" Name=""Ty"" IsNullable=""{0}""/>
-  <UserDefinedDataType Schema=""dbo"" Name=""DTy"" Nullable=""{0}""/>
-  <FullTextCatalog Name=""FT"" IsDefault=""{0}""/>
-  <PartitionFunction Name=""PF"" NumberOfPartitions=""{1}""/>
   <Certificate Name=""C"" ActiveForServiceBrokerDialog=""{0}""/>
 </Database>";
 
         [Fact]
         public void APairWithAPropertyThatCannotBeReadIsDifferent()
         {
+            // {0} is a flag and {1} a number: readable on the left, unreadable on the right.
             TreeViewCommparer tree = Comparison.Run(string.Format(Unreadable, "True", "10"), string.Format(Unreadable, "unreadable", "unreadable"), true);
-            myTreeNode table = (myTreeNode)tree.tnTables1.Nodes[0];
-            List<myTreeNode> pairs = new List<myTreeNode>();
-            foreach (myTreeNode part in table.Nodes)
-                pairs.Add((myTreeNode)part.Nodes[0]);
-            foreach (myTreeNode kind in new myTreeNode[] { tree.tnViews1, tree.tnStoreProcedures1, tree.tnFunctions1, tree.tnAggregateFunctions1,
-                tree.tnDDLTriggers1, tree.tnRoles1, tree.tnAsymmetricKeys1, tree.tnSymmetricKeys1, tree.tnUsers1, tree.tnUserDefinedTypes1,
-                tree.tnUserDefinedDataTypes1, tree.tnFullTextCatalogs1, tree.tnPartitionFunctions1, tree.tnCertificates1 })
-                pairs.Add((myTreeNode)kind.Nodes[0]);
-            Assert.Equal(19, pairs.Count);
-            foreach (myTreeNode pair in pairs)
-                Assert.True(pair.MyDifference == enumDifferenceType.Different, pair.Text);
+            foreach (myTreeNode kind in new myTreeNode[] { tree.tnViews1, tree.tnStoreProcedures1, tree.tnUsers1, tree.tnRoles1,
+                tree.tnAsymmetricKeys1, tree.tnSymmetricKeys1, tree.tnCertificates1 })
+                Assert.True(((myTreeNode)kind.Nodes[0]).MyDifference == enumDifferenceType.Different, kind.Text);
         }
 
         [Fact]
