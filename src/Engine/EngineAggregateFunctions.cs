@@ -19,19 +19,19 @@ namespace DBCompare.Engine
         /// </summary>
         private void CreateNodes(Database db, DBCompare.Controls.myTreeNode tnParent)
         {
-            int ok = 0;
+            int cnt = 0;
             tnParent.Nodes.Clear();
             foreach (UserDefinedAggregate ob in db.UserDefinedAggregates)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
-                DBCompare.Controls.myTreeNode tnTablesBase = new DBCompare.Controls.myTreeNode(ob.Schema + "." + ob.Name, DBCompare.Controls.enumTreeNodeType.AggregateFunction, ob);
-                tnParent.Nodes.Add(tnTablesBase);
-                ok++;
-                ScriptObject(ob, tnTablesBase);
+                DBCompare.Controls.myTreeNode tn = new DBCompare.Controls.myTreeNode(ob.Schema + "." + ob.Name, DBCompare.Controls.enumTreeNodeType.AggregateFunction, ob);
+                tnParent.Nodes.Add(tn);
+                cnt++;
+                ScriptObject(ob, tn);
             }
             // The count shown in the caption covers the nodes added in this pass only, because the
             // nodes were cleared at the start.
-            tnParent.Text = "Aggregate Functions (" + ok + ")";
+            tnParent.Text = "Aggregate Functions (" + cnt + ")";
         }
         public void CreateNodes()
         {
@@ -50,7 +50,7 @@ namespace DBCompare.Engine
             foreach (DBCompare.Controls.myTreeNode tn1 in tnColl1.Nodes)
             {
                 Parent.comparintProcessStatus.AddMessegeInQueue("    " + tn1.Text);
-                bool f = false;
+                bool bFound = false;
                 foreach (DBCompare.Controls.myTreeNode tn2 in tnColl2.Nodes)
                 {
                     if (tn1.Name.ToLower() == tn2.Name.ToLower())
@@ -67,11 +67,11 @@ namespace DBCompare.Engine
                             tn1.MyDifference = DBCompare.Controls.enumDifferenceType.Different;
                             tn2.MyDifference = DBCompare.Controls.enumDifferenceType.Different;
                         }
-                        f = true;
+                        bFound = true;
                         break;
                     }
                 }
-                if (!f)
+                if (!bFound)
                 {
                     tn1.MyDifference = DBCompare.Controls.enumDifferenceType.notExist;
                 }
@@ -95,12 +95,12 @@ namespace DBCompare.Engine
             UserDefinedAggregate f1 = (UserDefinedAggregate)ob1;
             UserDefinedAggregate f2 = (UserDefinedAggregate)ob2;
 
-            if ((object)f1 == (object)f2)
+            if (f1 == f2)
             {
                 return (true);
             }
 
-            bool Bols = true;
+            bool bResult = true;
 
             string s1 = "";
             string s2 = "";
@@ -111,7 +111,7 @@ namespace DBCompare.Engine
                 s1 = f1.Name;
                 s2 = f2.Name;
 
-                Bols =((DBCompare.Options.Options.IsCLRDisabled || (f1.AssemblyName == f2.AssemblyName))
+                bResult =((DBCompare.Options.Options.IsCLRDisabled || (f1.AssemblyName == f2.AssemblyName))
 
                 &&((DBCompare.Options.Options.IsCLRDisabled ||(f1.ClassName == f2.ClassName)))
 
@@ -132,10 +132,10 @@ namespace DBCompare.Engine
             }
             catch (Exception e)
             {
-                Bols = false;
+                bResult = false;
                 Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing User Defined Aggregate Functions (" + s1 + ", " + s2 + ").", e.Message);
             }
-            return (Bols);
+            return (bResult);
         }
         /// <summary>
         /// If scripting fails, the error is queued and the node gets empty SQL text.

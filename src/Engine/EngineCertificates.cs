@@ -87,7 +87,7 @@ namespace DBCompare.Engine
       Certificate c1 = (Certificate)ob1;
       Certificate c2 = (Certificate)ob2;
       // The same object, or two nulls, counts as equal without reading any property.
-      if ((object)c1 == (object)c2) return true;
+      if (c1 == c2) return true;
 
       // If reading a property throws, the error is reported and the certificates count as
       // different.

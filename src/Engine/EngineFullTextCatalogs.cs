@@ -20,7 +20,7 @@ namespace DBCompare.Engine
         /// </summary>
         private void CreateNodes(Microsoft.SqlServer.Management.Smo.Database db, myTreeNode tnParent)
         {
-            int totalServerProcedures = 0;
+            int cnt = 0;
             tnParent.Nodes.Clear();
             myTreeNode tn;
 
@@ -30,10 +30,10 @@ namespace DBCompare.Engine
                 tn = new myTreeNode(sp.Name, enumTreeNodeType.FullTextCatalog, sp);
                 ScriptObject(sp, tn);
                 tnParent.Nodes.Add(tn);
-                ++totalServerProcedures;
+                ++cnt;
             }
             // The count in the label equals the number of child nodes just added.
-            tnParent.Text = "Full Text Catalogs (" + totalServerProcedures.ToString() + ")";
+            tnParent.Text = "Full Text Catalogs (" + cnt.ToString() + ")";
         }
 
         public void CreateNodes()

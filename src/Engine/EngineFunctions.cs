@@ -13,26 +13,26 @@ namespace DBCompare.Engine
         {
             Parent=_em;
         }
-        private void CreateFnNodes(Database db, myTreeNode tnTables)
+        private void CreateFnNodes(Database db, myTreeNode tnParent)
         {
             int _objcount = 0;
-            tnTables.Nodes.Clear();
+            tnParent.Nodes.Clear();
             db.PrefetchObjects(typeof(UserDefinedFunction));
-            foreach (UserDefinedFunction tbl in db.UserDefinedFunctions)
+            foreach (UserDefinedFunction fn in db.UserDefinedFunctions)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
-                if (tbl.IsSystemObject == false)
+                if (fn.IsSystemObject == false)
                 {
-                    myTreeNode _fn = new myTreeNode(tbl.Schema + "." + tbl.Name, enumTreeNodeType.Function, tbl);
-                    tnTables.Nodes.Add(_fn);
-                    if (tbl.TextMode)
+                    myTreeNode _fn = new myTreeNode(fn.Schema + "." + fn.Name, enumTreeNodeType.Function, fn);
+                    tnParent.Nodes.Add(_fn);
+                    if (fn.TextMode)
                     {
-                        _fn.SqlText = tbl.TextHeader.Trim() + "\n" + tbl.TextBody.Trim();
+                        _fn.SqlText = fn.TextHeader.Trim() + "\n" + fn.TextBody.Trim();
                     }
                     _objcount = _objcount + 1;
                 }
             }
-            tnTables.Text = "Functions (" + _objcount.ToString() + ")";
+            tnParent.Text = "Functions (" + _objcount.ToString() + ")";
         }
 
         public void CreateFnNodes()

@@ -48,7 +48,7 @@ namespace DBCompare.Engine
             foreach (myTreeNode n in tnColl1.Nodes)
             {
                 Parent.comparintProcessStatus.AddMessegeInQueue("    " + n.Text);
-                bool flag = false;
+                bool bFound = false;
                 foreach (myTreeNode n2 in tnColl2.Nodes)
                 {
                     // Names are matched case-insensitively, so "KeyA" and "keya" pair up, while
@@ -67,13 +67,13 @@ namespace DBCompare.Engine
                             n.MyDifference = enumDifferenceType.Different;
                             n2.MyDifference = enumDifferenceType.Different;
                         }
-                        flag = true;
+                        bFound = true;
                         break;
                     }
                 }
                 // A first-tree node with no name match in the second tree exists only in the first
                 // database.
-                if (!flag)
+                if (!bFound)
                 {
                     n.MyDifference = enumDifferenceType.notExist;
                 }
@@ -148,10 +148,10 @@ namespace DBCompare.Engine
         {
             int Count = 0;
             tnParent.Nodes.Clear();
-            foreach (AsymmetricKey oSymmK in db.AsymmetricKeys)
+            foreach (AsymmetricKey oAsymK in db.AsymmetricKeys)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
-                myTreeNode n = new myTreeNode(oSymmK.Name, enumTreeNodeType.AsymmetricKey, oSymmK);
+                myTreeNode n = new myTreeNode(oAsymK.Name, enumTreeNodeType.AsymmetricKey, oAsymK);
                 tnParent.Nodes.Add(n);
                 Count++;
             }
@@ -170,7 +170,7 @@ namespace DBCompare.Engine
             foreach (myTreeNode n in tnColl1.Nodes)
             {
                 Parent.comparintProcessStatus.AddMessegeInQueue("    " + n.Text);
-                bool flag = false;
+                bool bFound = false;
                 foreach (myTreeNode n2 in tnColl2.Nodes)
                 {
                     if (n.Name.ToLower() == n2.Name.ToLower())
@@ -186,11 +186,11 @@ namespace DBCompare.Engine
                             n.MyDifference = enumDifferenceType.Different;
                             n2.MyDifference = enumDifferenceType.Different;
                         }
-                        flag = true;
+                        bFound = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!bFound)
                 {
                     n.MyDifference = enumDifferenceType.notExist;
                 }
@@ -207,9 +207,9 @@ namespace DBCompare.Engine
 
         public bool IsEqual(object ob1, object ob2)
         {
-            AsymmetricKey oSym1 = (AsymmetricKey)ob1;
-            AsymmetricKey oSym2 = (AsymmetricKey)ob2;
-            if (oSym1 == oSym2)
+            AsymmetricKey oAsym1 = (AsymmetricKey)ob1;
+            AsymmetricKey oAsym2 = (AsymmetricKey)ob2;
+            if (oAsym1 == oAsym2)
             {
                 return true;
             }
@@ -219,19 +219,19 @@ namespace DBCompare.Engine
             String key2 = "";
             try
             {
-                key1 = oSym1.Name;
-                key2 = oSym2.Name;
+                key1 = oAsym1.Name;
+                key2 = oAsym2.Name;
 
-                bln = bln && oSym1.KeyLength == oSym2.KeyLength;
-                bln = bln && oSym1.Owner == oSym2.Owner;
-                bln = bln && oSym1.PrivateKeyEncryptionType == oSym2.PrivateKeyEncryptionType;
-                bln = bln && oSym1.Name == oSym2.Name;
+                bln = bln && oAsym1.KeyLength == oAsym2.KeyLength;
+                bln = bln && oAsym1.Owner == oAsym2.Owner;
+                bln = bln && oAsym1.PrivateKeyEncryptionType == oAsym2.PrivateKeyEncryptionType;
+                bln = bln && oAsym1.Name == oAsym2.Name;
                 // The key encryption algorithm is compared only when the first key's private key
                 // is not password-protected; the second key's protection type has already been
                 // matched on the line above, so this check never sees mixed types.
-                if (oSym1.PrivateKeyEncryptionType != PrivateKeyEncryptionType.Password)
+                if (oAsym1.PrivateKeyEncryptionType != PrivateKeyEncryptionType.Password)
                 {
-                    bln = bln && oSym1.KeyEncryptionAlgorithm == oSym2.KeyEncryptionAlgorithm;
+                    bln = bln && oAsym1.KeyEncryptionAlgorithm == oAsym2.KeyEncryptionAlgorithm;
                 }
             }
             catch (Exception ex)
@@ -258,16 +258,16 @@ namespace DBCompare.Engine
         {
             int Count = 0;
             tnParent.Nodes.Clear();
-            foreach (DatabaseRole oSymmK in db.Roles)
+            foreach (DatabaseRole oRole in db.Roles)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
-                myTreeNode n = new myTreeNode(oSymmK.Name, enumTreeNodeType.Role, oSymmK);
+                myTreeNode n = new myTreeNode(oRole.Name, enumTreeNodeType.Role, oRole);
                 tnParent.Nodes.Add(n);
                 Count++;
 
                 // Scripting is done while the nodes are built, so every role node carries SQL text
                 // before any comparison runs.
-                this.ScriptObject(oSymmK, n);
+                this.ScriptObject(oRole, n);
             }
             tnParent.Text = "Roles (" + Count + ")";
         }
@@ -284,7 +284,7 @@ namespace DBCompare.Engine
             foreach (myTreeNode n in tnColl1.Nodes)
             {
                 Parent.comparintProcessStatus.AddMessegeInQueue("    " + n.Text);
-                bool flag = false;
+                bool bFound = false;
                 foreach (myTreeNode n2 in tnColl2.Nodes)
                 {
                     if (n.Name.ToLower() == n2.Name.ToLower())
@@ -300,11 +300,11 @@ namespace DBCompare.Engine
                             n.MyDifference = enumDifferenceType.Different;
                             n2.MyDifference = enumDifferenceType.Different;
                         }
-                        flag = true;
+                        bFound = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!bFound)
                 {
                     n.MyDifference = enumDifferenceType.notExist;
                 }
@@ -321,32 +321,32 @@ namespace DBCompare.Engine
 
         public bool IsEqual(object ob1, object ob2)
         {
-            DatabaseRole oSym1 = (DatabaseRole)ob1;
-            DatabaseRole oSym2 = (DatabaseRole)ob2;
-            if (oSym1 == oSym2)
+            DatabaseRole oRole1 = (DatabaseRole)ob1;
+            DatabaseRole oRole2 = (DatabaseRole)ob2;
+            if (oRole1 == oRole2)
             {
                 return true;
             }
 
             bool bln = true;
-            String key1 = "";
-            String key2 = "";
+            String sName1 = "";
+            String sName2 = "";
             try
             {
-                key1 = oSym1.Name;
-                key2 = oSym2.Name;
+                sName1 = oRole1.Name;
+                sName2 = oRole2.Name;
 
                 // Dates are checked only when the matching option does not ignore them; fixed
                 // roles, name and owner are always compared.
-                bln = bln && (DBCompare.Options.Options.IgnoreRoles_CreateDate || (oSym1.CreateDate == oSym2.CreateDate));
-                bln = bln && (DBCompare.Options.Options.IgnoreRoles_LastModifiedDate || (oSym1.DateLastModified == oSym2.DateLastModified));
-                bln = bln && oSym1.IsFixedRole == oSym2.IsFixedRole && oSym1.Name == oSym2.Name;
-                bln = bln && oSym1.Owner == oSym2.Owner;
+                bln = bln && (DBCompare.Options.Options.IgnoreRoles_CreateDate || (oRole1.CreateDate == oRole2.CreateDate));
+                bln = bln && (DBCompare.Options.Options.IgnoreRoles_LastModifiedDate || (oRole1.DateLastModified == oRole2.DateLastModified));
+                bln = bln && oRole1.IsFixedRole == oRole2.IsFixedRole && oRole1.Name == oRole2.Name;
+                bln = bln && oRole1.Owner == oRole2.Owner;
             }
             catch (Exception ex)
             {
                 bln = false;
-                Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Database Roles (" + key1 + ", " + key2 + ").", ex.Message);
+                Parent.comparintProcessStatus.AddErrorInQueue("Error occurred while comparing Database Roles (" + sName1 + ", " + sName2 + ").", ex.Message);
             }
             return bln;
         }

@@ -120,9 +120,9 @@ namespace DBCompare.Engine
             {
                 try
                 {
-                    EngineFunctions ESPs = new EngineFunctions(this);
-                    ESPs.CreateFnNodes();
-                    ESPs.FindEquivalentNodes(tvCommparer.tnFunctions1, tvCommparer.tnFunctions2);
+                    EngineFunctions EFns = new EngineFunctions(this);
+                    EFns.CreateFnNodes();
+                    EFns.FindEquivalentNodes(tvCommparer.tnFunctions1, tvCommparer.tnFunctions2);
                 }
                 catch (Exception ex)
                 {

@@ -60,44 +60,44 @@ namespace DBCompare.Engine
         /// </summary>
         public void FindEquivalentNodes(myTreeNode tnColl1, myTreeNode tnColl2)
         {
-            foreach (myTreeNode tnTable1 in tnColl1.Nodes)
+            foreach (myTreeNode tn1 in tnColl1.Nodes)
             {
-                Parent.comparintProcessStatus.AddMessegeInQueue("    " + tnTable1.Text);
-                bool zEquivalentFound = false;
-                foreach (myTreeNode tnTable2 in tnColl2.Nodes)
+                Parent.comparintProcessStatus.AddMessegeInQueue("    " + tn1.Text);
+                bool bFound = false;
+                foreach (myTreeNode tn2 in tnColl2.Nodes)
                 {
                     // Names match case-insensitively, so "PF_Date" and "pf_date" pair up. The
                     // first match wins and the break stops further pairing, so with duplicate
                     // lowered names only the first is linked.
-                    if (tnTable1.Name.ToLower() == tnTable2.Name.ToLower())
+                    if (tn1.Name.ToLower() == tn2.Name.ToLower())
                     {
                         // Only the left node gets a link. LineUpNodes relies on it to place the
                         // pair, and the right node is found later by position.
-                        tnTable1.EquivalentNode = tnTable2;
-                        if (IsEqual(tnTable1.smoObject, tnTable2.smoObject))
+                        tn1.EquivalentNode = tn2;
+                        if (IsEqual(tn1.smoObject, tn2.smoObject))
                         {
-                            tnTable1.MyDifference = enumDifferenceType.equal;
-                            tnTable2.MyDifference = enumDifferenceType.equal;
+                            tn1.MyDifference = enumDifferenceType.equal;
+                            tn2.MyDifference = enumDifferenceType.equal;
                         }
                         else
                         {
-                            tnTable1.MyDifference = enumDifferenceType.Different;
-                            tnTable2.MyDifference = enumDifferenceType.Different;
+                            tn1.MyDifference = enumDifferenceType.Different;
+                            tn2.MyDifference = enumDifferenceType.Different;
                         }
-                        zEquivalentFound = true;
+                        bFound = true;
                         break;
                     }
                 }
-                if (!zEquivalentFound)
+                if (!bFound)
                 {
-                    tnTable1.MyDifference = enumDifferenceType.notExist;
+                    tn1.MyDifference = enumDifferenceType.notExist;
                 }
             }
             // Any right node still at none was never matched by a left node, so it exists only in
             // database 2.
-            foreach (myTreeNode tnTable2 in tnColl2.Nodes)
+            foreach (myTreeNode tn2 in tnColl2.Nodes)
             {
-                if (tnTable2.MyDifference == enumDifferenceType.none) { tnTable2.MyDifference = enumDifferenceType.notExist; }
+                if (tn2.MyDifference == enumDifferenceType.none) { tn2.MyDifference = enumDifferenceType.notExist; }
             }
             EngineMain.LineUpNodes(tnColl1, tnColl2);
         }

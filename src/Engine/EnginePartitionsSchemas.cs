@@ -87,7 +87,7 @@ namespace DBCompare.Engine
                 }
             }
 
-            // ser ver otherside not exist
+            // set not exist on the other side
             foreach (myTreeNode tn2 in tnColl2.Nodes)
             {
                 // Only nodes that no left-side scheme matched are still none here; every matched
@@ -98,7 +98,7 @@ namespace DBCompare.Engine
                 }
             }
 
-            // like up nodes
+            // line up nodes
             EngineMain.LineUpNodes(tnColl1, tnColl2);
         }
 
@@ -108,24 +108,24 @@ namespace DBCompare.Engine
 
         public bool IsEqual(object ob1, object ob2)
         {
-            PartitionScheme db1 = (PartitionScheme)ob1;
-            PartitionScheme db2 = (PartitionScheme)ob2;
+            PartitionScheme ps1 = (PartitionScheme)ob1;
+            PartitionScheme ps2 = (PartitionScheme)ob2;
 
             // The same reference, or both null, counts as equal without reading any property.
-            if (db1 == db2) return true;
+            if (ps1 == ps2) return true;
 
             bool b = true;
             string s1 = "";
             string s2 = "";
             try
             {
-                s1 = db1.Name;
-                s2 = db2.Name;
+                s1 = ps1.Name;
+                s2 = ps2.Name;
                 // PartitionFunction is compared as a string, so two schemes are equal only if they
                 // name the same function and filegroups.
-                b = ((db1.PartitionFunction == db2.PartitionFunction)
-                    && (db1.Name == db2.Name));
-                b = (b && Common.AreStingCollectionsEqual(db1.FileGroups, db2.FileGroups));
+                b = ((ps1.PartitionFunction == ps2.PartitionFunction)
+                    && (ps1.Name == ps2.Name));
+                b = (b && Common.AreStingCollectionsEqual(ps1.FileGroups, ps2.FileGroups));
 
 
             }
@@ -144,17 +144,17 @@ namespace DBCompare.Engine
             // The node still gets this one-space text when scripting throws, so the tree shows an
             // empty script instead of a stale one.
             string s = " ";
-            string pfName = " ";
+            string psName = " ";
             try
             {
-                pfName = sp.Name;
+                psName = sp.Name;
                 s = Common.StingCollectionsToString(sp.Script());
             }
             catch (Exception err)
             {
                 Parent.comparintProcessStatus.AddErrorInQueue(
                     "Error occurred while scripting Partition Scheme ("
-                    + pfName + ").",
+                    + psName + ").",
                     err.Message);
             }
             tn.SqlText = s;

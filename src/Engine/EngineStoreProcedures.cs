@@ -15,10 +15,10 @@ namespace DBCompare.Engine
             this.Parent = _em;
         }
 
-        private void CreateSpNodes(Database db, myTreeNode tnTables)
+        private void CreateSpNodes(Database db, myTreeNode tnParent)
         {
             int i = 0;
-            tnTables.Nodes.Clear();
+            tnParent.Nodes.Clear();
             foreach (StoredProcedure t in db.StoredProcedures)
             {
 
@@ -28,7 +28,7 @@ namespace DBCompare.Engine
                 if (!t.IsSystemObject)
                 {
                     myTreeNode tn = new myTreeNode(t.Schema + "." + t.Name, enumTreeNodeType.StoreProcedure, t);
-                    tnTables.Nodes.Add(tn);
+                    tnParent.Nodes.Add(tn);
 
                     if (t.TextMode)
                     {
@@ -42,7 +42,7 @@ namespace DBCompare.Engine
                 }
             }
             // Only user procedures are counted, for example "Stored Procedures (12)".
-            tnTables.Text = "Stored Procedures (" + i + ")";
+            tnParent.Text = "Stored Procedures (" + i + ")";
         }
 
         public void CreateSpNodes()

@@ -21,7 +21,7 @@ namespace DBCompare.Engine
         /// </summary>
         void CreateNodes(Database db, Controls.myTreeNode tnParent)
         {
-            int iTablesCount = 0;
+            int iSynonymsCount = 0;
             // Clearing first means stale nodes from an earlier run can never be paired again.
             tnParent.Nodes.Clear();
             Controls.myTreeNode myNode;
@@ -33,12 +33,12 @@ namespace DBCompare.Engine
                 // schemas apart.
                 myNode = new DBCompare.Controls.myTreeNode(synonym.Schema + "." + synonym.Name, Controls.enumTreeNodeType.Synonym, synonym);
                 tnParent.Nodes.Add(myNode);
-                iTablesCount++;
+                iSynonymsCount++;
 
                 ScriptObject(synonym, myNode);
             }
 
-            tnParent.Text = "Synonyms (" + iTablesCount.ToString() + ")";
+            tnParent.Text = "Synonyms (" + iSynonymsCount.ToString() + ")";
         }
 
         /// <summary>

@@ -296,7 +296,7 @@ namespace DBCompare.Engine
                     }
                 }
 
-                // Global notExitst for system object
+                // Nodes left unpaired on the second side do not exist on the first
                 foreach (myTreeNode tn2 in tnColl2.Nodes)
                 {
                     if (tn2.MyDifference == enumDifferenceType.none)
@@ -344,7 +344,7 @@ namespace DBCompare.Engine
                 }
             }
 
-            // Global notExitst for system object
+            // Nodes left unpaired on the second side do not exist on the first
             foreach (myTreeNode tn2 in tnColl2.Nodes)
             {
                 if (tn2.MyDifference == enumDifferenceType.none)
@@ -430,23 +430,23 @@ namespace DBCompare.Engine
             return false;
         }
         //==============================================
-        private bool IsEqual(Table col1, Table col2)
+        private bool IsEqual(Table tb1, Table tb2)
         {
             //==
-            if (col1 == col2)
+            if (tb1 == tb2)
             {
                 return true;
             }
             //==
             return (
-                   col1.FileGroup == col2.FileGroup &&
-                   col1.IsPartitioned == col2.IsPartitioned &&
-                   col1.PartitionScheme == col2.PartitionScheme &&
-                   col1.Replicated == col2.Replicated &&
-                   col1.Schema == col2.Schema &&
-                   col1.TextFileGroup == col2.TextFileGroup &&
-                   col1.IsIndexable == col2.IsIndexable &&
-                   col1.Name == col2.Name
+                   tb1.FileGroup == tb2.FileGroup &&
+                   tb1.IsPartitioned == tb2.IsPartitioned &&
+                   tb1.PartitionScheme == tb2.PartitionScheme &&
+                   tb1.Replicated == tb2.Replicated &&
+                   tb1.Schema == tb2.Schema &&
+                   tb1.TextFileGroup == tb2.TextFileGroup &&
+                   tb1.IsIndexable == tb2.IsIndexable &&
+                   tb1.Name == tb2.Name
                );
         }
         //==============================================
@@ -502,7 +502,7 @@ namespace DBCompare.Engine
                     truthness = false;
                 }
 
-                // DfConstraints Update
+                // Default constraints
                 if (col1.DefaultConstraint != null && col2.DefaultConstraint != null)
                 {
                     truthness = truthness && col1.DefaultConstraint.Text == col2.DefaultConstraint.Text;
@@ -587,11 +587,11 @@ namespace DBCompare.Engine
             }
             //==
             bool truthness = true;
-            foreach (IndexedColumn tb1 in ind1)
+            foreach (IndexedColumn ic in ind1)
             {
-                if (ind2.Contains(tb1.Name))
+                if (ind2.Contains(ic.Name))
                 {
-                    if (tb1.Descending != ind2[tb1.Name].Descending)
+                    if (ic.Descending != ind2[ic.Name].Descending)
                     {
                         truthness = false;
                     }
@@ -605,10 +605,10 @@ namespace DBCompare.Engine
             return truthness;
         }
         //==============================================
-        public bool IsEqual(Trigger ind1, Trigger ind2)
+        public bool IsEqual(Trigger tr1, Trigger tr2)
         {
             //==
-            if (ind1 == ind2)
+            if (tr1 == tr2)
             {
                 return true;
             }
@@ -620,40 +620,40 @@ namespace DBCompare.Engine
             string name2 = "";
             try
             {
-                name1 = ind1.Name;
-                name2 = ind2.Name;
+                name1 = tr1.Name;
+                name2 = tr2.Name;
 
                 // With CLR disabled, assembly, class and method names are not compared.
-                truthness = (DBCompare.Options.Options.IgnoreTriggers_AllowNulls || ind1.AnsiNullsStatus == ind2.AnsiNullsStatus) &&
-                    (DBCompare.Options.Options.IsCLRDisabled || ind1.AssemblyName == ind2.AssemblyName) &&
-                    (DBCompare.Options.Options.IsCLRDisabled || ind1.ClassName == ind2.ClassName) &&
-                    (DBCompare.Options.Options.IsCLRDisabled || ind1.MethodName == ind2.MethodName) &&
-                    (DBCompare.Options.Options.IgnoreTriggers_CreateDate || ind1.CreateDate == ind2.CreateDate) &&
-                    (DBCompare.Options.Options.IgnoreTriggers_LastModifiedDate || ind1.DateLastModified == ind2.DateLastModified) &&
-                    (ind1.Delete == ind2.Delete) &&
-                    (ind1.DeleteOrder == ind2.DeleteOrder) &&
-                    (ind1.ExecutionContext == ind2.ExecutionContext) &&
-                    (ind1.ExecutionContextPrincipal == ind2.ExecutionContextPrincipal) &&
-                    (ind1.ImplementationType == ind2.ImplementationType) &&
-                    (ind1.Insert == ind2.Insert) &&
-                    (ind1.InsertOrder == ind2.InsertOrder) &&
-                    (ind1.InsteadOf == ind2.InsteadOf) &&
-                    (ind1.IsEnabled == ind2.IsEnabled) &&
-                    (ind1.IsEncrypted == ind2.IsEncrypted) &&
-                    (DBCompare.Options.Options.IgnoreTriggers_Not_For_Replication || ind1.NotForReplication == ind2.NotForReplication) &&
-                    (DBCompare.Options.Options.IgnoreTriggers_QuotedIdentifierStatus || ind1.QuotedIdentifierStatus == ind2.QuotedIdentifierStatus) &&
-                    (ind1.Name == ind2.Name) &&
-                    (ind1.TextMode == ind2.TextMode) &&
-                    (ind1.Update == ind2.Update) &&
-                    (ind1.UpdateOrder == ind2.UpdateOrder);
+                truthness = (DBCompare.Options.Options.IgnoreTriggers_AllowNulls || tr1.AnsiNullsStatus == tr2.AnsiNullsStatus) &&
+                    (DBCompare.Options.Options.IsCLRDisabled || tr1.AssemblyName == tr2.AssemblyName) &&
+                    (DBCompare.Options.Options.IsCLRDisabled || tr1.ClassName == tr2.ClassName) &&
+                    (DBCompare.Options.Options.IsCLRDisabled || tr1.MethodName == tr2.MethodName) &&
+                    (DBCompare.Options.Options.IgnoreTriggers_CreateDate || tr1.CreateDate == tr2.CreateDate) &&
+                    (DBCompare.Options.Options.IgnoreTriggers_LastModifiedDate || tr1.DateLastModified == tr2.DateLastModified) &&
+                    (tr1.Delete == tr2.Delete) &&
+                    (tr1.DeleteOrder == tr2.DeleteOrder) &&
+                    (tr1.ExecutionContext == tr2.ExecutionContext) &&
+                    (tr1.ExecutionContextPrincipal == tr2.ExecutionContextPrincipal) &&
+                    (tr1.ImplementationType == tr2.ImplementationType) &&
+                    (tr1.Insert == tr2.Insert) &&
+                    (tr1.InsertOrder == tr2.InsertOrder) &&
+                    (tr1.InsteadOf == tr2.InsteadOf) &&
+                    (tr1.IsEnabled == tr2.IsEnabled) &&
+                    (tr1.IsEncrypted == tr2.IsEncrypted) &&
+                    (DBCompare.Options.Options.IgnoreTriggers_Not_For_Replication || tr1.NotForReplication == tr2.NotForReplication) &&
+                    (DBCompare.Options.Options.IgnoreTriggers_QuotedIdentifierStatus || tr1.QuotedIdentifierStatus == tr2.QuotedIdentifierStatus) &&
+                    (tr1.Name == tr2.Name) &&
+                    (tr1.TextMode == tr2.TextMode) &&
+                    (tr1.Update == tr2.Update) &&
+                    (tr1.UpdateOrder == tr2.UpdateOrder);
 
                 // The body and header are compared in lower case, so a difference only in letter
                 // case does not count. This applies only when the first trigger is in text mode,
                 // and the TextMode check above has already required both to match.
-                if (ind1.TextMode == true)
+                if (tr1.TextMode == true)
                 {
-                    truthness = truthness && Common.IsStringsEqual(ind1.TextBody.ToLower(), ind2.TextBody.ToLower());
-                    truthness = truthness && Common.IsStringsEqual(ind1.TextHeader.ToLower(), ind2.TextHeader.ToLower());
+                    truthness = truthness && Common.IsStringsEqual(tr1.TextBody.ToLower(), tr2.TextBody.ToLower());
+                    truthness = truthness && Common.IsStringsEqual(tr1.TextHeader.ToLower(), tr2.TextHeader.ToLower());
                 }
             }
             catch (Exception exp)
@@ -665,10 +665,10 @@ namespace DBCompare.Engine
             return truthness;
         }
         //==============================================
-        public bool IsEqual(Microsoft.SqlServer.Management.Smo.ForeignKey ind1, Microsoft.SqlServer.Management.Smo.ForeignKey ind2)
+        public bool IsEqual(Microsoft.SqlServer.Management.Smo.ForeignKey fk1, Microsoft.SqlServer.Management.Smo.ForeignKey fk2)
         {
             //==
-            if (ind1 == ind2)
+            if (fk1 == fk2)
             {
                 return true;
             }
@@ -680,22 +680,22 @@ namespace DBCompare.Engine
             string name2 = "";
             try
             {
-                name1 = ind1.Name;
-                name2 = ind2.Name;
+                name1 = fk1.Name;
+                name2 = fk2.Name;
 
-                truthness = (DBCompare.Options.Options.IgnoreForeignKey_DeleteAction || ind1.DeleteAction == ind2.DeleteAction) &&
-                    (DBCompare.Options.Options.IgnoreForeignKey_IsChecked || ind1.IsChecked == ind2.IsChecked) &&
-                    (ind1.IsEnabled == ind2.IsEnabled) &&
-                    (DBCompare.Options.Options.IgnoreForeignKey_UpdateAction || ind1.UpdateAction == ind2.UpdateAction) &&
-                    (ind1.ScriptReferencedTable == ind2.ScriptReferencedTable) &&
-                    (ind1.ReferencedKey == ind2.ReferencedKey) &&
-                    (ind1.ReferencedTable == ind2.ReferencedTable) &&
-                    (ind1.ReferencedTableSchema == ind2.ReferencedTableSchema) &&
-                    (ind1.Name == ind2.Name);
+                truthness = (DBCompare.Options.Options.IgnoreForeignKey_DeleteAction || fk1.DeleteAction == fk2.DeleteAction) &&
+                    (DBCompare.Options.Options.IgnoreForeignKey_IsChecked || fk1.IsChecked == fk2.IsChecked) &&
+                    (fk1.IsEnabled == fk2.IsEnabled) &&
+                    (DBCompare.Options.Options.IgnoreForeignKey_UpdateAction || fk1.UpdateAction == fk2.UpdateAction) &&
+                    (fk1.ScriptReferencedTable == fk2.ScriptReferencedTable) &&
+                    (fk1.ReferencedKey == fk2.ReferencedKey) &&
+                    (fk1.ReferencedTable == fk2.ReferencedTable) &&
+                    (fk1.ReferencedTableSchema == fk2.ReferencedTableSchema) &&
+                    (fk1.Name == fk2.Name);
 
                 // Foreign key columns are matched by name. Each one must reference the same column
                 // name on the other side, and their order is ignored.
-                truthness = truthness && IsEqual(ind1.Columns, ind2.Columns);
+                truthness = truthness && IsEqual(fk1.Columns, fk2.Columns);
             }
             catch (Exception exp)
             {
@@ -706,10 +706,10 @@ namespace DBCompare.Engine
             return truthness;
         }
         //==============================================
-        public bool IsEqual(Microsoft.SqlServer.Management.Smo.Statistic ind1, Microsoft.SqlServer.Management.Smo.Statistic ind2)
+        public bool IsEqual(Microsoft.SqlServer.Management.Smo.Statistic st1, Microsoft.SqlServer.Management.Smo.Statistic st2)
         {
             //==
-            if (ind1 == ind2)
+            if (st1 == st2)
             {
                 return true;
             }
@@ -721,14 +721,14 @@ namespace DBCompare.Engine
             string name2 = "";
             try
             {
-                name1 = ind1.Name;
-                name2 = ind2.Name;
+                name1 = st1.Name;
+                name2 = st2.Name;
 
-                truthness = (DBCompare.Options.Options.IgnoreStatistics_FileGroup || ind1.FileGroup == ind2.FileGroup) &&
-                    (DBCompare.Options.Options.IgnoreStatistics_NoAutoRecomp || ind1.NoAutomaticRecomputation == ind2.NoAutomaticRecomputation) &&
-                    (DBCompare.Options.Options.IgnoreStatistics_IsIndexCreation || ind1.IsFromIndexCreation == ind2.IsFromIndexCreation) &&
-                    (DBCompare.Options.Options.IgnoreStatistics_Autocreated || ind1.IsAutoCreated == ind2.IsAutoCreated) &&
-                    (ind1.Name == ind2.Name);
+                truthness = (DBCompare.Options.Options.IgnoreStatistics_FileGroup || st1.FileGroup == st2.FileGroup) &&
+                    (DBCompare.Options.Options.IgnoreStatistics_NoAutoRecomp || st1.NoAutomaticRecomputation == st2.NoAutomaticRecomputation) &&
+                    (DBCompare.Options.Options.IgnoreStatistics_IsIndexCreation || st1.IsFromIndexCreation == st2.IsFromIndexCreation) &&
+                    (DBCompare.Options.Options.IgnoreStatistics_Autocreated || st1.IsAutoCreated == st2.IsAutoCreated) &&
+                    (st1.Name == st2.Name);
             }
             catch (Exception exp)
             {
@@ -739,25 +739,25 @@ namespace DBCompare.Engine
             return truthness;
         }
         //==============================================
-        public bool IsEqual(ForeignKeyColumnCollection ind1, ForeignKeyColumnCollection ind2)
+        public bool IsEqual(ForeignKeyColumnCollection fkc1, ForeignKeyColumnCollection fkc2)
         {
             //==
-            if (ind1 == ind2)
+            if (fkc1 == fkc2)
             {
                 return true;
             }
             //==
-            if (ind1.Count != ind2.Count)
+            if (fkc1.Count != fkc2.Count)
             {
                 return false;
             }
             //==
             bool truthness = true;
-            foreach (ForeignKeyColumn tb1 in ind1)
+            foreach (ForeignKeyColumn fkc in fkc1)
             {
-                if (ind2.Contains(tb1.Name))
+                if (fkc2.Contains(fkc.Name))
                 {
-                    if (tb1.ReferencedColumn != ind2[tb1.Name].ReferencedColumn)
+                    if (fkc.ReferencedColumn != fkc2[fkc.Name].ReferencedColumn)
                     {
                         truthness = false;
                     }

@@ -28,13 +28,13 @@ namespace DBCompare.Engine
             foreach (DatabaseDdlTrigger smoTrigger in db.Triggers)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
-                myTreeNode smo = new myTreeNode(smoTrigger.Name, enumTreeNodeType.DDLTrigger, smoTrigger);
-                tnParent.Nodes.Add(smo);
+                myTreeNode tn = new myTreeNode(smoTrigger.Name, enumTreeNodeType.DDLTrigger, smoTrigger);
+                tnParent.Nodes.Add(tn);
                 if (smoTrigger.TextMode)
                 {
                     // Header and body are trimmed and joined with a newline, so whitespace at
                     // their edges does not show in the displayed text.
-                    smo.SqlText = smoTrigger.TextHeader.Trim() + '\n' + smoTrigger.TextBody.Trim();
+                    tn.SqlText = smoTrigger.TextHeader.Trim() + '\n' + smoTrigger.TextBody.Trim();
                 }
                 i++;
             }
@@ -70,7 +70,7 @@ namespace DBCompare.Engine
                         if (IsEqual(tn1.smoObject, tn2.smoObject))
                         {
                             tn1.MyDifference = enumDifferenceType.equal;
-                            tn2.MyDifference = enumDifferenceType.equal; ;
+                            tn2.MyDifference = enumDifferenceType.equal;
                         }
                         else
                         {
@@ -125,7 +125,6 @@ namespace DBCompare.Engine
             {
                 s1 = t1.Name;
                 s2 = t2.Name;
-                result = true;
                 result = result && (Options.Options.IsCLRDisabled || t1.AssemblyName == t2.AssemblyName);
                 result = result && (Options.Options.IsCLRDisabled || t1.ClassName == t2.ClassName);
                 result = result && (Options.Options.IsCLRDisabled || t1.MethodName == t2.MethodName);

@@ -21,27 +21,27 @@ namespace DBCompare.Engine
         /// </summary>
         void CreateNodes(Database db, Controls.myTreeNode tnParent)
         {
-            int iRulesCount = 0;
+            int iTypesCount = 0;
             // Clearing first drops nodes left from an earlier comparison, so every node begins
             // with MyDifference unset.
             tnParent.Nodes.Clear();
             Controls.myTreeNode myNode;
-            foreach (UserDefinedDataType tableType in db.UserDefinedDataTypes)
+            foreach (UserDefinedDataType dataType in db.UserDefinedDataTypes)
             {
                 Parent.comparintProcessStatus.IncProcessedObjects();
 
                 // Unlike rules and synonyms, the caption is the bare name with no schema prefix.
                 // Types with the same name in two schemas therefore get the same caption.
-                myNode = new DBCompare.Controls.myTreeNode(tableType.Name, Controls.enumTreeNodeType.UserDefinedDataType, tableType);
+                myNode = new DBCompare.Controls.myTreeNode(dataType.Name, Controls.enumTreeNodeType.UserDefinedDataType, dataType);
                 tnParent.Nodes.Add(myNode);
-                iRulesCount++;
+                iTypesCount++;
 
                 // Scripting happens while the nodes are built, so SqlText is ready before any
                 // comparison takes place.
-                ScriptObject(tableType, myNode);
+                ScriptObject(dataType, myNode);
             }
 
-            tnParent.Text = "User-defined Data Types (" + iRulesCount.ToString() + ")";
+            tnParent.Text = "User-defined Data Types (" + iTypesCount.ToString() + ")";
         }
 
         /// <summary>
