@@ -60,7 +60,7 @@ namespace DBCompare
         /// that the select, save and load code match on. Changing a node's Text means changing
         /// every string comparison against it.
         /// </summary>
-        private TreeView pnlColumn;
+        private TreeView treeViewObjects;
         private GroupBox groupBoxCompProp;
         private Panel pnlIndexes;
         private CheckBox cbIFillFactor;
@@ -178,7 +178,7 @@ namespace DBCompare
             System.Windows.Forms.TreeNode treeNode24 = new System.Windows.Forms.TreeNode("Certificates");
             System.Windows.Forms.TreeNode treeNode25 = new System.Windows.Forms.TreeNode("Symmetric Keys");
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CompareOption));
-            this.pnlColumn = new System.Windows.Forms.TreeView();
+            this.treeViewObjects = new System.Windows.Forms.TreeView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.groupBoxCompProp = new System.Windows.Forms.GroupBox();
             this.pnlSymetrickey = new System.Windows.Forms.Panel();
@@ -271,13 +271,13 @@ namespace DBCompare
             this.pnlIndexes.SuspendLayout();
             this.SuspendLayout();
             // 
-            // pnlColumn
+            // treeViewObjects
             // 
-            this.pnlColumn.CheckBoxes = true;
-            this.pnlColumn.ImageIndex = 0;
-            this.pnlColumn.ImageList = this.imageList1;
-            this.pnlColumn.Location = new System.Drawing.Point(12, 12);
-            this.pnlColumn.Name = "pnlColumn";
+            this.treeViewObjects.CheckBoxes = true;
+            this.treeViewObjects.ImageIndex = 0;
+            this.treeViewObjects.ImageList = this.imageList1;
+            this.treeViewObjects.Location = new System.Drawing.Point(12, 12);
+            this.treeViewObjects.Name = "treeViewObjects";
             treeNode1.ImageIndex = 1;
             treeNode1.Name = "NodeColumn";
             treeNode1.SelectedImageIndex = 1;
@@ -377,7 +377,7 @@ namespace DBCompare
             treeNode25.Name = "NodeSymmetricKeys";
             treeNode25.SelectedImageKey = "symmetric_key.ico";
             treeNode25.Text = "Symmetric Keys";
-            this.pnlColumn.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
+            this.treeViewObjects.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             treeNode4,
             treeNode5,
             treeNode6,
@@ -400,10 +400,10 @@ namespace DBCompare
             treeNode23,
             treeNode24,
             treeNode25});
-            this.pnlColumn.SelectedImageIndex = 0;
-            this.pnlColumn.Size = new System.Drawing.Size(180, 460);
-            this.pnlColumn.TabIndex = 1;
-            this.pnlColumn.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView2_AfterSelect);
+            this.treeViewObjects.SelectedImageIndex = 0;
+            this.treeViewObjects.Size = new System.Drawing.Size(180, 460);
+            this.treeViewObjects.TabIndex = 1;
+            this.treeViewObjects.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewObjects_AfterSelect);
             // 
             // imageList1
             // 
@@ -1181,7 +1181,7 @@ namespace DBCompare
             this.Controls.Add(this.btnCheckAll);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.groupBoxCompProp);
-            this.Controls.Add(this.pnlColumn);
+            this.Controls.Add(this.treeViewObjects);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "CompareOption";
             this.Text = "Compare Option";
@@ -1254,111 +1254,111 @@ namespace DBCompare
         /// branch here. A new node needs its own branch, or the panel from the previous selection
         /// stays on screen.
         /// </summary>
-        private void treeView2_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeViewObjects_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // The Tables node itself has no properties. Its children Columns, Indexes and Triggers
             // carry them.
-            if (pnlColumn.SelectedNode.Text == "Tables")
+            if (treeViewObjects.SelectedNode.Text == "Tables")
             {
                 this.HideAllPanels();
 
             }
-            else if (pnlColumn.SelectedNode.Text == "Columns" && pnlColumn.SelectedNode.Parent.Text == "Tables")
+            else if (treeViewObjects.SelectedNode.Text == "Columns" && treeViewObjects.SelectedNode.Parent.Text == "Tables")
             {
                 this.panelVisible(pnlColumns);
             }
-            else if (pnlColumn.SelectedNode.Text == "Indexes" && pnlColumn.SelectedNode.Parent.Text == "Tables")
+            else if (treeViewObjects.SelectedNode.Text == "Indexes" && treeViewObjects.SelectedNode.Parent.Text == "Tables")
             {
                 this.panelVisible(pnlIndexes);
             }
-            else if (pnlColumn.SelectedNode.Text == "Triggers" && pnlColumn.SelectedNode.Parent.Text == "Tables")
+            else if (treeViewObjects.SelectedNode.Text == "Triggers" && treeViewObjects.SelectedNode.Parent.Text == "Tables")
             {
                 this.panelVisible(pnlTriggers);
             }
-            else if (pnlColumn.SelectedNode.Text == "Views")
+            else if (treeViewObjects.SelectedNode.Text == "Views")
             {
                 this.panelVisible(pnlView);
             }
-            else if (pnlColumn.SelectedNode.Text == "Synonyms")
+            else if (treeViewObjects.SelectedNode.Text == "Synonyms")
             {
                 this.panelVisible(pnlSynonyms);
             }
-            else if (pnlColumn.SelectedNode.Text == "Store Procedures")
+            else if (treeViewObjects.SelectedNode.Text == "Store Procedures")
             {
                 this.panelVisible(pnlSP);
             }
-            else if (pnlColumn.SelectedNode.Text == "Functions")
+            else if (treeViewObjects.SelectedNode.Text == "Functions")
             {
                 this.panelVisible(pnlFunction);
             }
-            else if (pnlColumn.SelectedNode.Text == "Aggregate Functions")
+            else if (treeViewObjects.SelectedNode.Text == "Aggregate Functions")
             {
                 this.panelVisible(pnlAggregateFunct);
             }
-            else if (pnlColumn.SelectedNode.Text == "Database Triggers")
+            else if (treeViewObjects.SelectedNode.Text == "Database Triggers")
             {
 
                 this.panelVisible(pnlDataBaseTrigger);
             }
-            else if (pnlColumn.SelectedNode.Text == "Assemblies")
+            else if (treeViewObjects.SelectedNode.Text == "Assemblies")
             {
                 this.panelVisible(pnlAssembly);
             }
-            else if (pnlColumn.SelectedNode.Text == "XML Schema Collections")
+            else if (treeViewObjects.SelectedNode.Text == "XML Schema Collections")
             {
                 this.panelVisible(pnlXML);
             }
-            else if (pnlColumn.SelectedNode.Text == "Full Text Catalog")
+            else if (treeViewObjects.SelectedNode.Text == "Full Text Catalog")
             {
                 // Node kinds without a property panel clear the group box rather than leave the
                 // last panel showing.
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "User-defined Data Types")
+            else if (treeViewObjects.SelectedNode.Text == "User-defined Data Types")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "User-defined Types")
+            else if (treeViewObjects.SelectedNode.Text == "User-defined Types")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "Rules")
+            else if (treeViewObjects.SelectedNode.Text == "Rules")
             {
                 this.panelVisible(pnlRule);
             }
-            else if (pnlColumn.SelectedNode.Text == "Defaults")
+            else if (treeViewObjects.SelectedNode.Text == "Defaults")
             {
                 this.panelVisible(pnlDefaults);
             }
-            else if (pnlColumn.SelectedNode.Text == "Partitions Schemas")
+            else if (treeViewObjects.SelectedNode.Text == "Partitions Schemas")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "Partitions Functions")
+            else if (treeViewObjects.SelectedNode.Text == "Partitions Functions")
             {
                 this.panelVisible(pnlPartitionFunction);
             }
-            else if (pnlColumn.SelectedNode.Text == "Users")
+            else if (treeViewObjects.SelectedNode.Text == "Users")
             {
                 this.panelVisible(pnlUsers);
             }
-            else if (pnlColumn.SelectedNode.Text == "Roles")
+            else if (treeViewObjects.SelectedNode.Text == "Roles")
             {
                 this.panelVisible(pnlRole);
             }
-            else if (pnlColumn.SelectedNode.Text == "Schemas")
+            else if (treeViewObjects.SelectedNode.Text == "Schemas")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "Asymmetric Keys")
+            else if (treeViewObjects.SelectedNode.Text == "Asymmetric Keys")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "Certificates")
+            else if (treeViewObjects.SelectedNode.Text == "Certificates")
             {
                 this.HideAllPanels();
             }
-            else if (pnlColumn.SelectedNode.Text == "Symmetric Keys")
+            else if (treeViewObjects.SelectedNode.Text == "Symmetric Keys")
             {
                 this.panelVisible(pnlSymetrickey);
             }
@@ -1372,8 +1372,8 @@ namespace DBCompare
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            #region MyRegion
-            foreach (TreeNode Main in pnlColumn.Nodes)
+            #region Object kinds
+            foreach (TreeNode Main in treeViewObjects.Nodes)
             {
                 if (Main.Text == "Tables")
                 {
@@ -1579,7 +1579,7 @@ namespace DBCompare
         /// </summary>
         private void SetValues()
         {
-            foreach (TreeNode Main in pnlColumn.Nodes)
+            foreach (TreeNode Main in treeViewObjects.Nodes)
             {
                 if (Main.Text == "Tables")
                 {
@@ -1742,7 +1742,7 @@ namespace DBCompare
         /// </summary>
         private void btnCheckAll_Click(object sender, EventArgs e)
         {
-            foreach (TreeNode Main in pnlColumn.Nodes)
+            foreach (TreeNode Main in treeViewObjects.Nodes)
             {
                 // Ticking a TreeView node does not tick its children, so the Tables children are
                 // set explicitly below. Only Tables has children, so one level is enough.
@@ -1766,7 +1766,7 @@ namespace DBCompare
         /// </summary>
         private void btnUnCheckAll_Click(object sender, EventArgs e)
         {
-            foreach (TreeNode Main in pnlColumn.Nodes)
+            foreach (TreeNode Main in treeViewObjects.Nodes)
             {
                 Main.Checked = false;
                 if (Main.Text == "Tables")

@@ -294,7 +294,7 @@ namespace DBCompare
 
         private Main MainForm;
 
-        #region 构造函数
+        #region Constructor
         public List<System.Windows.Forms.TreeNode> disableNodes = new List<TreeNode>();
         public FilterObjects(Main _MainForm)
         {
@@ -444,7 +444,5 @@ namespace DBCompare
             isInBeforeCheck = false;
         }
 
-        #region 属性
-        #endregion
     }
 }

@@ -306,7 +306,7 @@ namespace DBCompare.Controls
         #endregion
 
         #region Tvs Events
-        #region seter
+        #region Right tree expand and collapse
         /// <summary>
         /// Expanding or collapsing in either tree is mirrored onto the counterpart node in the
         /// other tree.
@@ -323,7 +323,7 @@ namespace DBCompare.Controls
         }
         #endregion
 
-        #region getter
+        #region Left tree expand and collapse
         private void tv1_AfterCollapse(object sender, TreeViewEventArgs e)
         {
             myTreeNode tn = (myTreeNode)e.Node;
@@ -356,7 +356,7 @@ namespace DBCompare.Controls
 
             myTreeNode ls = (myTreeNode)e.Node;
 
-            // Sinc Right Tree View
+            // Sync Right Tree View
             if (ls.EquivalentNode != null)
                 tv2.SelectedNode = ls.EquivalentNode;
 
@@ -387,7 +387,7 @@ namespace DBCompare.Controls
 
             myTreeNode rs = (myTreeNode)e.Node;
 
-            // Sinc Left Tree View
+            // Sync Left Tree View
             if (rs.EquivalentNode != null)
                 tv1.SelectedNode = rs.EquivalentNode;
 
@@ -533,8 +533,8 @@ namespace DBCompare.Controls
             tv1.SetVisible(this.tnSymmetricKeys1, filter.SymmetricKey);
             tv2.SetVisible(this.tnSymmetricKeys2, filter.SymmetricKey);
 
-            tv1.SetVisible(this.tnDDLTriggers1, filter.DLLTrigger);
-            tv2.SetVisible(this.tnDDLTriggers2, filter.DLLTrigger);
+            tv1.SetVisible(this.tnDDLTriggers1, filter.DDLTrigger);
+            tv2.SetVisible(this.tnDDLTriggers2, filter.DDLTrigger);
 
             tv1.SetVisible(this.tnUserDefinedTypes1, filter.UserDefinedType);
             tv2.SetVisible(this.tnUserDefinedTypes2, filter.UserDefinedType);

@@ -26,7 +26,7 @@ namespace DBCompare.Controls
         public bool AsymmetricKey = true;
         public bool Certificate = true;
         public bool Contract = true;
-        public bool DLLTrigger = true;
+        public bool DDLTrigger = true;
         public bool EventNotification = true;
         public bool MessageType = true;
         public bool PartitionFunction = true;
@@ -74,7 +74,7 @@ namespace DBCompare.Controls
             tv.Nodes["Aggregate"].Checked = this.Aggregate;
             tv.Nodes["AsymmetricKey"].Checked = this.AsymmetricKey;
             tv.Nodes["Certificate"].Checked = this.Certificate;
-            tv.Nodes["DDLTrigger"].Checked = this.DLLTrigger;
+            tv.Nodes["DDLTrigger"].Checked = this.DDLTrigger;
             tv.Nodes["PFunction"].Checked = this.PartitionFunction;
             tv.Nodes["PScheme"].Checked = this.PartitionScheme;
             tv.Nodes["Schema"].Checked = this.Schema;         
@@ -112,7 +112,7 @@ namespace DBCompare.Controls
             this.Aggregate = tv.Nodes["Aggregate"].Checked;
             this.AsymmetricKey = tv.Nodes["AsymmetricKey"].Checked;
             this.Certificate = tv.Nodes["Certificate"].Checked;
-            this.DLLTrigger = tv.Nodes["DDLTrigger"].Checked;
+            this.DDLTrigger = tv.Nodes["DDLTrigger"].Checked;
             this.PartitionFunction = tv.Nodes["PFunction"].Checked;
             this.PartitionScheme = tv.Nodes["PScheme"].Checked;
             this.Schema = tv.Nodes["Schema"].Checked;        

@@ -224,7 +224,7 @@ namespace DBCompare.Controls
       set { myParentNode = value; }
     }
 
-    #region zisMyVisivle
+    #region MyVisible
     public bool MyVisible
     {
       get { return myVisible; }
@@ -266,7 +266,7 @@ namespace DBCompare.Controls
       }
     }
     /// <summary>
-    /// สี สีน้ำเงิน = ไม่ถูกสร้าง , สีแดง ต่างกัน หยุด
+    /// Colour: blue = not created, red = different.
     /// </summary>
     enumDifferenceType myDifference = enumDifferenceType.none;
 
@@ -357,7 +357,7 @@ namespace DBCompare.Controls
 
 
     /// <summary>
-    /// set dif+ical type in parent notes
+    /// Adds a child's difference type to this parent node.
     /// </summary>
     /// <param name="difType"></param>
     public void AddDifference(enumDifferenceType difType)
@@ -399,7 +399,7 @@ namespace DBCompare.Controls
     }
 
     /// <summary>
-    /// callculate recursive node type
+    /// Calculates the node's difference type from its children, recursively.
     /// </summary>
     public enumDifferenceType CallculateNestedDifference()
     {

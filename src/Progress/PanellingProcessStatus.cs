@@ -81,10 +81,9 @@ namespace DBCompare.Progress
         }
         public void AddMessegeInQueue(string Message)
         {
-            string sReplace = "";
             lock (this)
             {
-                messageQueue.Add(sReplace + Message);
+                messageQueue.Add(Message);
             }
         }
         public void IncProcessedObjects()
@@ -123,13 +122,12 @@ namespace DBCompare.Progress
         }
         private void AddErrorInQueue(string Message)
         {
-            string sReplace = "";
             lock (this)
             {
                 // The reconnect runs inside the lock, so other status calls wait until it
                 // finishes.
                 Parent.ReConect();
-                errorsQueue.Add(sReplace + Message);
+                errorsQueue.Add(Message);
             }
         }
         /// <summary>
@@ -142,7 +140,7 @@ namespace DBCompare.Progress
             {
                 if (messageQueue.Count != 0)
                 {
-                    sReturn = (string)messageQueue[0];
+                    sReturn = messageQueue[0];
                     messageQueue.RemoveAt(0);
                 }
             }
@@ -155,7 +153,7 @@ namespace DBCompare.Progress
             {
                 if (errorsQueue.Count != 0)
                 {
-                    sReturn = (string)errorsQueue[0];
+                    sReturn = errorsQueue[0];
                     errorsQueue.RemoveAt(0);
                 }
             }

@@ -65,7 +65,7 @@ namespace DBCompare.Tests
 
         private static TreeNode Kind(CompareOption dialog, string text)
         {
-            foreach (TreeNode n in Field<TreeView>(dialog, "pnlColumn").Nodes)
+            foreach (TreeNode n in Field<TreeView>(dialog, "treeViewObjects").Nodes)
                 if (n.Text == text)
                     return n;
             return null;
@@ -101,7 +101,7 @@ namespace DBCompare.Tests
             dialog.Show();
             try
             {
-                Field<TreeView>(dialog, "pnlColumn").SelectedNode = Kind(dialog, "Synonyms");
+                Field<TreeView>(dialog, "treeViewObjects").SelectedNode = Kind(dialog, "Synonyms");
                 Assert.True(Field<Panel>(dialog, "pnlSynonyms").Visible);
             }
             finally
